@@ -130,7 +130,7 @@ namespace SelvoNo
                         h1 = GCHandle.Alloc(Chunk, GCHandleType.Pinned);
                         Class.MQG.operation_info s3 = (Class.MQG.operation_info)Marshal.PtrToStructure(h1.AddrOfPinnedObject(), typeof(Class.MQG.operation_info));
                         h1.Free();
-                        _List.Add(new c<Class.MQG.device_status, Class.MQG.device_info, Class.MQG.operation_info>(s1, s2, s3));
+                        _List.Add(new Tuple<Class.MQG.device_status, Class.MQG.device_info, Class.MQG.operation_info>(s1, s2, s3));
                     }                   
                 }
 

@@ -195,8 +195,8 @@ namespace SelvoNo.Class
                 sw.WriteLine(dt.Rows[k][dt.Columns.Count - 1].ToString());
             }
             sw.Close();
-            // Starts Access through COM by class ID to run its text import.
-            Application objAccess = (Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("73A4C9C1-D68D-11D0-98BF-00A0C90DC8D9")));
+            // Starts Access through COM by its ProgID to run its text import.
+            Application objAccess = (Application)Microsoft.VisualBasic.Interaction.CreateObject("Access.Application");
             // Opens the database exclusively with its password.
             objAccess.OpenCurrentDatabase(PathDB, true, PassDB);
             try

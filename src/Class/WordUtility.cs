@@ -37,6 +37,7 @@ using NonVisualPictureDrawingProperties = DocumentFormat.OpenXml.Drawing.Picture
 using BlipFill = DocumentFormat.OpenXml.Drawing.Pictures.BlipFill;
 using ShapeProperties = DocumentFormat.OpenXml.Drawing.Pictures.ShapeProperties;
 using NonVisualGraphicFrameDrawingProperties = DocumentFormat.OpenXml.Drawing.Wordprocessing.NonVisualGraphicFrameDrawingProperties;
+using Anchor = DocumentFormat.OpenXml.Drawing.Wordprocessing.Anchor;
 
 namespace SelvoNo.Class
 {

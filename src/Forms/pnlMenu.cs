@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows;
 using System.Windows.Forms;
 using SelvoNo.Class;
-using SelvoNo.Python;
 using SelvoNo.UserControls;
 
 namespace SelvoNo.Forms

@@ -697,13 +697,13 @@ namespace SelvoNo.UserControls
                     frm = new frmAddAnnotation(this);
                     break;
                 case "Steps":
-                    frm = new frmAddPlotBandStep(this);
+                    frm = new frmAddPlotBandStep(this, null);
                     break;
                 case "Region":
-                    frm = new frmAddPlotBandRegion(this);
+                    frm = new frmAddPlotBandRegion(this, null);
                     break;
                 case "Manual Depth":
-                    frm = new frmAddDepth(this);
+                    frm = new frmAddDepth(this, null);
                     break;
             }
 

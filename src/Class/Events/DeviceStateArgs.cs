@@ -1,5 +1,5 @@
 using System;
-using MQG;
+using static SelvoNo.Class.MQG;
 
 namespace SelvoNo.Class.Events
 {

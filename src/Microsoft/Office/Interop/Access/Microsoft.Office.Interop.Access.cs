@@ -41,6 +41,17 @@ namespace Microsoft.Office.Interop.Access
         void OpenCurrentDatabase([In][MarshalAs(UnmanagedType.BStr)] string filepath, [In] bool Exclusive = false, [In][MarshalAs(UnmanagedType.BStr)] string bstrPassword = "");
     }
 
+    /// <summary>
+    /// The coclass interface that a created Access application is cast to; its members are those of
+    /// _Application.
+    /// </summary>
+    [Guid("68CCE6C0-6129-101B-AF4E-00AA003F0F07")]
+    [TypeIdentifier]
+    [ComImport]
+    public interface Application : _Application
+    {
+    }
+
     [Guid("C547E760-9658-101B-81EE-00AA004750E2")]
     [TypeIdentifier]
     [ComImport]

@@ -1,0 +1,36 @@
+-- Schema of an empty job file (the JobDB resource): job facts, attached files, the merged data and
+-- the items, charts, tables and reports that users add. Text compares and sorts without case, as in
+-- Access. The *_UserTable tables get the columns of the saved grids when a table is first saved.
+CREATE TABLE [JobInfo] ([ID] TEXT COLLATE NOCASE, [Title] TEXT COLLATE NOCASE, [DataColumns] TEXT COLLATE NOCASE,
+    [UserID] TEXT COLLATE NOCASE, [CreateDate] TEXT COLLATE NOCASE, [LastOpen] TEXT COLLATE NOCASE,
+    [BaseDate] TEXT(50) COLLATE NOCASE, [NewDate] TEXT(50) COLLATE NOCASE);
+CREATE TABLE [Files] ([Ind] INTEGER PRIMARY KEY AUTOINCREMENT, [Category] TEXT COLLATE NOCASE, [FileName] TEXT COLLATE NOCASE,
+    [File] BLOB, [InsertDate] TEXT COLLATE NOCASE);
+CREATE TABLE [Data] ([Ind] INTEGER PRIMARY KEY AUTOINCREMENT, [Time] REAL, [Temperature] REAL, [Pressure] REAL,
+    [Depth] REAL, [CorrectedDepth] REAL, [Speed] REAL, [Tension] REAL);
+CREATE TABLE [Info] ([Ind] INTEGER PRIMARY KEY AUTOINCREMENT, [Caption] TEXT COLLATE NOCASE, [Data] TEXT COLLATE NOCASE,
+    [InsertDate] TEXT COLLATE NOCASE, [UpdateDate] TEXT COLLATE NOCASE, [DeleteDate] TEXT COLLATE NOCASE, [UserID] TEXT COLLATE NOCASE);
+CREATE TABLE [Tags] ([Ind] INTEGER PRIMARY KEY AUTOINCREMENT, [Index] INTEGER, [Field] TEXT COLLATE NOCASE,
+    [Caption] TEXT COLLATE NOCASE, [Time] REAL, [InsertDate] TEXT COLLATE NOCASE, [DeleteDate] TEXT COLLATE NOCASE,
+    [UserID] TEXT COLLATE NOCASE);
+CREATE TABLE [Steps] ([Ind] INTEGER PRIMARY KEY AUTOINCREMENT, [StartTime] REAL, [EndTime] REAL, [Depth] REAL,
+    [Caption] TEXT COLLATE NOCASE, [Type] TEXT COLLATE NOCASE, [InsertDate] TEXT COLLATE NOCASE, [DeleteDate] TEXT COLLATE NOCASE,
+    [UserID] TEXT COLLATE NOCASE);
+CREATE TABLE [Regions] ([Ind] INTEGER PRIMARY KEY AUTOINCREMENT, [StartTime] REAL, [EndTime] REAL, [Caption] TEXT COLLATE NOCASE,
+    [Color] TEXT COLLATE NOCASE, [InsertDate] TEXT COLLATE NOCASE, [DeleteDate] TEXT COLLATE NOCASE, [UserID] TEXT COLLATE NOCASE);
+CREATE TABLE [Charts] ([ID] TEXT COLLATE NOCASE, [StartTime] REAL, [EndTime] REAL, [Picture] BLOB, [Caption] TEXT COLLATE NOCASE,
+    [InsertDate] TEXT COLLATE NOCASE, [DeleteDate] TEXT COLLATE NOCASE, [UserID] TEXT COLLATE NOCASE,
+    [MoreInfo] TEXT COLLATE NOCASE, [Legend] TEXT COLLATE NOCASE);
+CREATE TABLE [Table_Users] ([ID] TEXT COLLATE NOCASE, [Caption] TEXT COLLATE NOCASE, [TableName] TEXT COLLATE NOCASE,
+    [UserID] TEXT COLLATE NOCASE, [CreateDate] TEXT COLLATE NOCASE, [UpdateDate] TEXT COLLATE NOCASE, [DeleteDate] TEXT COLLATE NOCASE);
+CREATE TABLE [Data_UserTable] ([Ind] INTEGER, [Time] REAL, [Temperature] REAL, [Pressure] REAL, [Depth] REAL,
+    [CorrectedDepth] REAL, [Speed] REAL, [Tension] REAL, [TableUserID] TEXT COLLATE NOCASE);
+CREATE TABLE [Info_UserTable] ([TableUserID] TEXT COLLATE NOCASE);
+CREATE TABLE [Tags_UserTable] ([TableUserID] TEXT COLLATE NOCASE);
+CREATE TABLE [Steps_UserTable] ([TableUserID] TEXT COLLATE NOCASE);
+CREATE TABLE [Regions_UserTable] ([TableUserID] TEXT COLLATE NOCASE);
+CREATE TABLE [Reports] ([ID] TEXT COLLATE NOCASE, [Caption] TEXT COLLATE NOCASE, [UserID] TEXT COLLATE NOCASE,
+    [MoreInfo] TEXT COLLATE NOCASE, [InsertDate] TEXT COLLATE NOCASE, [DeleteDate] TEXT COLLATE NOCASE);
+CREATE TABLE [Users] ([ID] TEXT COLLATE NOCASE, [Name] TEXT COLLATE NOCASE, [UserName] TEXT COLLATE NOCASE,
+    [Password] TEXT COLLATE NOCASE, [CreateDate] TEXT COLLATE NOCASE, [LastLogin] TEXT COLLATE NOCASE, [Owner] BOOLEAN,
+    [DataColumns] TEXT COLLATE NOCASE);
