@@ -268,8 +268,12 @@ namespace SelvoNo.Class
 
         private static void OnControlThread(Control control, Action action)
         {
-            if (control.InvokeRequired)
-                control.Invoke(action);
+            // Mono answers InvokeRequired false for a control without a handle (a hidden one), so
+            // the nearest parent with a handle tells the thread.
+            Control owner = control;
+            while (!owner.IsHandleCreated && owner.Parent != null) owner = owner.Parent;
+            if (owner.InvokeRequired)
+                owner.Invoke(action);
             else
                 action();
         }

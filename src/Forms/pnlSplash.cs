@@ -39,6 +39,9 @@ namespace SelvoNo.Forms
 
         public void Inits()
         {
+            // Mono does not lay out a hidden child when its parent resizes, so the panel is put
+            // back in the middle (where its designer places it) before it is shown.
+            pnlMainForm.Location = new System.Drawing.Point((Width - pnlMainForm.Width) / 2, (Height - pnlMainForm.Height) / 2);
             Utility.ChangeVisibe(pnlMainForm, true);
             Application.DoEvents();
         }

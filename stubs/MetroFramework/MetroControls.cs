@@ -112,6 +112,11 @@ namespace MetroFramework.Controls
     /// <summary>A button-like tile.</summary>
     public class MetroTile : Button
     {
+        public MetroTile()
+        {
+            ForeColor = Color.White;
+        }
+
         public Control ActiveControl { get; set; }
         public MetroColorStyle Style { get; set; }
         public MetroTileTextSize TileTextFontSize { get; set; }

@@ -377,7 +377,7 @@ int g_MQG_Start(const job_specs *js)
             D.op.Last_Job.Memory_Start = D.flash_end;   /* the device appends at its flash end */
             D.op.Operation_Counter++;
             D.op.Stop_Address = 0;
-            D.n_samples = 0; D.last_p = D.last_t = 0; D.stop_time = 0;
+            D.n_samples = 0; D.last_p = raw_p(0); D.last_t = raw_t(0); D.stop_time = 0; /* the sensor reads before the first sample */
             D.eff_count = js->Count < room ? js->Count : room;
             D.end_tick = (uint64_t)js->Delay + (uint64_t)D.eff_count * js->Period;
             if (D.end_tick < MIN_RUN_TICKS) D.end_tick = MIN_RUN_TICKS;
