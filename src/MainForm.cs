@@ -121,6 +121,9 @@ namespace SelvoNo
         }
         private void ShowUserInfo()
         {
+            // Mono does not move a hidden anchored child when its parent resizes, so the links are
+            // put back beside Minimize, where the designer places them, before they are shown.
+            pnlUserInfo.Left = lnkMinimize.Left - 2 - pnlUserInfo.Width;
             Utility.ChangeVisibe(pnlUserInfo, true);
             ttButtons.SetToolTip(lnkSetting, AppDictionary.MainForm.Tooltip.Setting);
             ttButtons.SetToolTip(lnkSignOut, AppDictionary.MainForm.Tooltip.SignOut);

@@ -268,10 +268,10 @@ namespace SelvoNo.Class
 
         private static void OnControlThread(Control control, Action action)
         {
-            // Mono answers InvokeRequired false for a control without a handle (a hidden one), so
-            // the nearest parent with a handle tells the thread.
+            // Mono tells the thread by the control's own handle, which a hidden control gets late,
+            // on whatever thread shows it; the window the control lives in tells it reliably.
             Control owner = control;
-            while (!owner.IsHandleCreated && owner.Parent != null) owner = owner.Parent;
+            while (owner.Parent != null) owner = owner.Parent;
             if (owner.InvokeRequired)
                 owner.Invoke(action);
             else

@@ -265,6 +265,9 @@ namespace SelvoNo.Forms
                     Utility.ChangeVisibe(btnGoToBoot, true);
                     break;
                 case "Active":
+                    // The idle layout brings the job settings back in place of the monitor.
+                    Utility.ChangeVisibe(pnlMonitoring, false);
+                    Utility.ChangeVisibe(pnlSetting, true);
                     Utility.ChangeVisibe(btnStartJob, true);
                     Utility.ChangeVisibe(btnStopJob, false);
                     if (_mqg.LastJob != null)

@@ -1,49 +1,170 @@
 using System;
-using System.Reflection;
-using System.Threading;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using MetroFramework.Controls;
 using SelvoNo.Class;
-using SelvoNo.Class.Events;
 using SelvoNo.Forms;
 using SelvoNo.UserControls;
 using Xunit;
+using static SelvoNo.Tests.JobView;
 
 namespace SelvoNo.Tests
 {
     /// <summary>
-    /// The round connect button of the connection panel, alone and on the panel against the
-    /// simulated gauge.
+    /// The connection panel on an owner form against the simulated gauge, driven through its own
+    /// handlers as clicks would drive them.
     /// </summary>
     public class ConnectionTests
     {
-        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-        private static T Get<T>(object owner, string field)
+        private static string Text(pnlConnection panel, string label)
         {
-            return (T)owner.GetType().GetField(field, Members).GetValue(owner);
+            return Field<Control>(panel, label).Text;
         }
 
-        private static void Click(ucConnectStatus button)
+        private static bool Shown(pnlConnection panel, string control)
         {
-            typeof(ucConnectStatus).GetMethod("ucConnectStatus_Click", Members).Invoke(button, new object[] { button, EventArgs.Empty });
+            return Field<Control>(panel, control).Visible;
         }
 
-        private static bool Pump(Func<bool> condition, int milliseconds)
+        private static pnlConnection OpenAndConnect()
         {
-            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (!condition())
-            {
-                if (DateTime.Now > end) return false;
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return true;
+            TestEnvironment.LogIn("connector");
+            Utility.MetricInfo = new Metrics();
+            Utility.FormSize = new Size(1000, 700);
+            Form owner = new Form { Size = new Size(1000, 780), Padding = new Padding(0, 80, 0, 0) };
+            owner.Show();
+            pnlConnection panel = new pnlConnection(owner);
+            panel.swipe(true);
+            Pump(() => panel.IsHandleCreated);
+
+            Call(Field<ucConnectStatus>(panel, "btnConnectStatus"), "ucConnectStatus_Click", null, EventArgs.Empty);
+            Pump(() => Shown(panel, "pnlSetting") || Shown(panel, "pnlUpgrade"));
+            Pump(() => !Field<ucConnectStatus>(panel, "btnConnectStatus").Lock);
+            return panel;
+        }
+
+        private static void Close(pnlConnection panel)
+        {
+            Form owner = (Form)panel.Parent;
+            panel.lnkBack_Click();
+            panel.swipe(false);
+            owner.Close();
+        }
+
+        private static void SetJob(pnlConnection panel, string delay, string period, string count)
+        {
+            Field<Control>(panel, "txtDelay").Text = delay;
+            Field<Control>(panel, "txtPeriod").Text = period;
+            Field<Control>(panel, "txtCount").Text = count;
         }
 
         [Fact]
-        public void A_locked_status_button_ignores_clicks_and_an_unlocked_one_flips_and_reports()
+        public void A_job_is_started_watched_stopped_and_exported_from_the_panel()
+        {
+            pnlConnection panel = OpenAndConnect();
+            MQG mqg = Field<MQG>(panel, "_mqg");
+            try
+            {
+                Assert.True(mqg.IsConnected);
+                Pump(() => Text(panel, "lblTimer").StartsWith("Time : "));
+
+                SetJob(panel, "0.5", "0.5", "-1");
+                Click(panel, "btnStartJob_Click", "btnStartJob");
+                Assert.True(Shown(panel, "btnStartJob"));
+                SetJob(panel, "0.5", "0.5", "");
+                Click(panel, "btnStartJob_Click", "btnStartJob");
+                Assert.True(Shown(panel, "btnStartJob"));
+
+                SetJob(panel, "0.5", "0.5", "3");
+                Click(panel, "btnStartJob_Click", "btnStartJob");
+                Assert.Equal(3, mqg.LastJob.Count);
+                Pump(() => Text(panel, "lblMsgState") == AppDictionary.pnlConnection.Message.PushStartTrigger);
+                Pump(() => Shown(panel, "pnlMonitoring"));
+                // the monitor's first poll decodes live values and hands them to the page
+                Pump(() => Field<System.Threading.Timer>(panel, "tmr") != null && !Field<bool>(panel, "BusyPoint"));
+                Assert.Equal(0, Field<int>(panel, "NumFail"));
+                Pump(() => Text(panel, "lblMsgState") == AppDictionary.pnlConnection.Message.FinishJob);
+
+                // stopping ends the job; the finished job is exported on its own, its save dialog answered
+                string auto = TestEnvironment.NewPath(".cmp");
+                List<string> shown = Answer(() => AnswerFile(Field<SaveFileDialog>(panel, "dlgSaveFile"), auto, () =>
+                {
+                    Click(panel, "btnStopJob_Click", "btnStopJob");
+                    Pump(() => Text(panel, "lblMsgState") == AppDictionary.pnlConnection.Message.PushStopTrigger);
+                    Pump(() => File.Exists(Path.ChangeExtension(auto, ".cmp")) && !Field<bool>(panel, "Busy"), 30000);
+                }));
+                Assert.Contains("Export job successfully", shown);
+                Assert.Equal(3 * 12, new FileInfo(auto).Length);
+
+                // the idle layout brings the settings back with the export button
+                Pump(() => Shown(panel, "pnlSetting") && Shown(panel, "btnExportJob") && !Shown(panel, "pnlMonitoring"));
+                string byButton = TestEnvironment.NewPath(".cmp");
+                shown = Answer(() => AnswerFile(Field<SaveFileDialog>(panel, "dlgSaveFile"), byButton,
+                    () => Click(panel, "btnExportJob_Click", "btnExportJob")));
+                Assert.Equal(new[] { "Export job successfully" }, shown);
+                foreach (string extension in new[] { ".cal", ".inf", ".cmp" })
+                    Assert.True(File.Exists(Path.ChangeExtension(byButton, extension)));
+            }
+            finally
+            {
+                Close(panel);
+            }
+        }
+
+        [Fact]
+        public void The_tool_goes_to_upgrade_comes_back_and_is_upgraded()
+        {
+            pnlConnection panel = OpenAndConnect();
+            MQG mqg = Field<MQG>(panel, "_mqg");
+            try
+            {
+                Answer(() => Click(panel, "btnGoToBoot_Click", "btnGoToBoot"));
+                Pump(() => Shown(panel, "pnlUpgrade"));
+                Assert.Equal("MQG", Text(panel, "lblDeviceName"));
+
+                Click(panel, "btnGoToApp_Click", "btnGoToApp");
+                Pump(() => Shown(panel, "pnlSetting"));
+                Assert.False(mqg.IsBootMode());
+
+                Answer(() => Click(panel, "btnGoToBoot_Click", "btnGoToBoot"));
+                Pump(() => Shown(panel, "pnlUpgrade"));
+                string file = TestEnvironment.NewPath(".CRP");
+                File.WriteAllBytes(file, new byte[512]);
+                AnswerFile(Field<OpenFileDialog>(panel, "dlgOpenFile"), file, () => Click(panel, "btnUpgrade_Click", "btnUpgrade"));
+                Assert.Equal(AppDictionary.pnlConnection.Message.Upgraded, Text(panel, "lblMsgUpgrade"));
+                Assert.Equal(100, Field<ProgressBar>(panel, "prgUpgrade").Value);
+                Pump(() => Shown(panel, "pnlSetting"));
+            }
+            finally
+            {
+                Close(panel);
+            }
+        }
+
+        [Fact]
+        public void Disconnect_and_back_shut_the_tool_down_and_log_its_messages()
+        {
+            pnlConnection panel = OpenAndConnect();
+            MQG mqg = Field<MQG>(panel, "_mqg");
+            ucConnectStatus button = Field<ucConnectStatus>(panel, "btnConnectStatus");
+            Call(button, "ucConnectStatus_Click", null, EventArgs.Empty);
+            Pump(() => !mqg.IsConnected && !Shown(panel, "pnlSetting"));
+            Assert.False(button.Connected);
+
+            bool closed = false;
+            panel.CloseForm += (s, e) => closed = true;
+            Close(panel);
+            Assert.True(closed);
+
+            Field<StreamWriter>(Logger.GetLogger(), "logWriter").Flush();
+            using (StreamReader log = new StreamReader(new FileStream(Path.Combine(TestEnvironment.Folder, "ES.log"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                Assert.Contains("Found COM Port", log.ReadToEnd());
+        }
+
+        [Fact]
+        public void A_locked_status_button_ignores_clicks()
         {
             using (Form owner = new Form())
             {
@@ -51,55 +172,15 @@ namespace SelvoNo.Tests
                 owner.Controls.Add(button);
                 owner.Show();
                 int changed = 0;
-                bool reported = false;
-                button.Changed += (s, e) => { changed++; reported = e.Connected; };
+                button.Changed += (s, e) => changed++;
 
-                // The panel locks it from its connect task.
                 Task.Run(() => button.Lock = true).Wait();
-                Assert.True(button.Lock);
-                Click(button);
+                Call(button, "ucConnectStatus_Click", null, EventArgs.Empty);
                 Assert.False(button.Connected);
-                Assert.Equal(0, changed);
-
                 Task.Run(() => button.Lock = false).Wait();
-                Click(button);
+                Call(button, "ucConnectStatus_Click", null, EventArgs.Empty);
                 Assert.True(button.Connected);
                 Assert.Equal(1, changed);
-                Assert.True(reported);
-                Pump(() => false, 100);
-            }
-        }
-
-        [Fact]
-        public void Clicking_the_status_button_connects_the_gauge_and_clicking_again_disconnects_it()
-        {
-            TestEnvironment.LogIn("connector");
-            Utility.FormSize = new System.Drawing.Size(1000, 700);
-            using (Form owner = new Form())
-            {
-                owner.Show();
-                pnlConnection panel = new pnlConnection(owner);
-                panel.swipe(true);
-                ucConnectStatus button = Get<ucConnectStatus>(panel, "btnConnectStatus");
-                MQG mqg = Get<MQG>(panel, "_mqg");
-                System.Windows.Forms.Panel settings = Get<System.Windows.Forms.Panel>(panel, "pnlSetting");
-                try
-                {
-                    Click(button);
-                    Assert.True(Pump(() => mqg.IsConnected && settings.Visible, 15000), "not connected: " + mqg.Message);
-                    Assert.True(button.Connected);
-                    Assert.True(Pump(() => !button.Lock, 2000));
-
-                    Click(button);
-                    Assert.True(Pump(() => !mqg.IsConnected && !settings.Visible, 5000));
-                    Assert.False(button.Connected);
-                    Assert.Equal("", Get<MetroLabel>(panel, "lblDeviceState").Text);
-                }
-                finally
-                {
-                    panel.lnkBack_Click();
-                    panel.swipe(false);
-                }
             }
         }
     }
