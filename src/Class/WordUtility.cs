@@ -49,9 +49,9 @@ namespace SelvoNo.Class
         {
             get { return wdDoc.MainDocumentPart; }
         }
-        Document docBody
+        Body docBody
         {
-            get { return mainPart.Document; }
+            get { return mainPart.Document.Body; }
         }
         IDictionary<String, BookmarkStart> bookmarkMap;
         #endregion

@@ -689,8 +689,8 @@ namespace SelvoNo.Forms
             // GetSeriesData also reads one device sample and needs _mqg.LastJob to be non-null.
             ChartParam = JsonConvert.SerializeObject(new
             {
-                height = string.Format("{0}px", "@ChartWidth"),
-                width = string.Format("{0}px", "@ChartHeight"),
+                height = string.Format("{0}px", "@ChartHeight"),
+                width = string.Format("{0}px", "@ChartWidth"),
                 title = "EFQG and WP Integrated Report",
                 dragger = "Click and drag in the plot area to zoom in",
                 XAxis = "x",

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 using MetroFramework.Controls;
 using SelvoNo.Class;
@@ -52,9 +53,14 @@ namespace SelvoNo.Tests
                 AnswerFile(Field<OpenFileDialog>(menu, "dlgOpenJob"), job, () => Click(menu, "btnOpenJob_Click", "btnOpenJob"));
                 pnlJob jobPanel = Field<pnlJob>(main, "_job");
                 Pump(() => Field<Control>(jobPanel, "lblJobTitle").Text == "Main Form Job");
+                // the open job has its chart pages with Highcharts and the report template written out
+                string[] assets = { new Uri(Utility.ChartUrl).LocalPath, new Uri(Utility.MonitorUrl).LocalPath, Utility.ReportTemplate,
+                    Path.Combine(Path.GetDirectoryName(Utility.ReportTemplate), "highcharts.js") };
+                Assert.All(assets, asset => Assert.True(File.Exists(asset)));
                 Click(main, "lnkBack_Click", "lnkBack");
                 Assert.Null(Field<pnlJob>(main, "_job"));
                 Assert.True(jobPanel.IsDisposed);
+                Assert.All(assets, asset => Assert.False(File.Exists(asset)));
 
                 Click(menu, "btnNewJob_Click", "btnNewJob");
                 Assert.NotNull(Field<pnlNewJob>(main, "_newJob"));

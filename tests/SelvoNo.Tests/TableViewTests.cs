@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using SelvoNo.Class;
 using SelvoNo.Forms;
 using SelvoNo.UserControls;
+using DocumentFormat.OpenXml.Packaging;
+using Word = DocumentFormat.OpenXml.Wordprocessing;
 using Xunit;
 
 namespace SelvoNo.Tests
@@ -141,6 +144,27 @@ namespace SelvoNo.Tests
             finally { JobView.Close(panel); }
         }
 
+        /// <summary>
+        /// A saved chart "Overview" with this picture and a saved table "Tool facts", both chosen in
+        /// a new report.
+        /// </summary>
+        private static ucReport ChooseChartAndTable(pnlJob panel, Image picture)
+        {
+            JobView.Field<VELLATRO>(panel, "_vellatro").SaveChart(false, Guid.NewGuid().ToString(), picture, "Overview", 0, 0, "", "");
+            panel.LoadCharts();
+            ucTable table = Table(panel, "Info");
+            JobView.Field<Control>(table, "txtCaption").Text = "Tool facts";
+            JobView.Click(table, "btnSave_Click", "btnSaveAs");
+
+            JobView.ClickMenu(panel, "mnuReports", "NewReport");
+            ucReport report = JobView.Field<ucReport>(panel, "_report");
+            FlowLayoutPanel choices = JobView.Field<FlowLayoutPanel>(report, "lstChartTable");
+            JobView.Call(choices.Controls[0], "item_Click", choices.Controls[0], EventArgs.Empty);
+            JobView.Click(report, "btnItems_Click", "btnTables");
+            JobView.Call(choices.Controls[0], "item_Click", choices.Controls[0], EventArgs.Empty);
+            return report;
+        }
+
         [Fact]
         public void A_report_of_chosen_charts_and_tables_is_saved_overwritten_and_deleted()
         {
@@ -148,21 +172,11 @@ namespace SelvoNo.Tests
             try
             {
                 VELLATRO v = JobView.Field<VELLATRO>(panel, "_vellatro");
-                string chartId = Guid.NewGuid().ToString();
-                v.SaveChart(false, chartId, null, "Overview", 0, 0, "", "");
-                panel.LoadCharts();
-                ucTable table = Table(panel, "Info");
-                JobView.Field<Control>(table, "txtCaption").Text = "Tool facts";
-                JobView.Click(table, "btnSave_Click", "btnSaveAs");
+                ucReport report = ChooseChartAndTable(panel, null);
+                string chartId = (string)JobView.Entries(panel, "mnuCharts").Last().Tag;
                 string tableId = (string)JobView.Entries(panel, "mnuTables").Last().Tag;
-
-                JobView.ClickMenu(panel, "mnuReports", "NewReport");
-                ucReport report = JobView.Field<ucReport>(panel, "_report");
                 FlowLayoutPanel choices = JobView.Field<FlowLayoutPanel>(report, "lstChartTable");
                 FlowLayoutPanel chosen = JobView.Field<FlowLayoutPanel>(report, "lstSelected");
-                JobView.Call(choices.Controls[0], "item_Click", choices.Controls[0], EventArgs.Empty);
-                JobView.Click(report, "btnItems_Click", "btnTables");
-                JobView.Call(choices.Controls[0], "item_Click", choices.Controls[0], EventArgs.Empty);
                 JobView.Call(choices.Controls[0], "item_Click", choices.Controls[0], EventArgs.Empty);
                 // A click in the report's own list takes the entry out again.
                 JobView.Call(chosen.Controls[2], "item_Click", chosen.Controls[2], EventArgs.Empty);
@@ -180,6 +194,43 @@ namespace SelvoNo.Tests
 
                 JobView.Answer(() => JobView.Click(report, "btnDelete_Click", "btnDelete"));
                 Assert.Equal(new[] { "New Report" }, JobView.Captions(panel, "mnuReports"));
+            }
+            finally { JobView.Close(panel); }
+        }
+
+        [Fact]
+        public void An_exported_report_holds_the_company_report_name_user_date_logo_chart_and_table()
+        {
+            Bitmap logo = new Bitmap(60, 24);
+            using (Graphics g = Graphics.FromImage(logo)) g.Clear(System.Drawing.Color.Navy);
+            Utility.CompanyInfo = new Company();
+            Utility.CompanyInfo.SaveCompanyInfo("Acme Wireline", logo);
+            pnlJob panel = JobView.Open(JobView.MakeJob("Export job"));
+            try
+            {
+                ucReport report = ChooseChartAndTable(panel, new Bitmap(80, 60));
+                JobView.Field<Control>(report, "txtCaption").Text = "Monthly";
+                // Opening the file with its associated program may fail here; its message is answered.
+                JobView.Answer(() => JobView.Click(report, "btnExport_Click", "btnExport"));
+
+                using (WordprocessingDocument doc = WordprocessingDocument.Open(Utility.ReportTemplate.Replace("Template.", "Export."), false))
+                {
+                    Word.Document document = doc.MainDocumentPart.Document;
+                    Word.Body body = Assert.Single(document.ChildElements.OfType<Word.Body>());
+                    Assert.Single(document.ChildElements);
+                    Dictionary<string, string> marks = body.Descendants<Word.BookmarkStart>().ToDictionary(b => b.Name.Value, b => b.NextSibling<Word.Run>().InnerText);
+                    Assert.Equal("Acme Wireline", marks["CompanyName"]);
+                    Assert.Equal("Monthly", marks["ReportName"]);
+                    Assert.Equal("Test User", marks["User"]);
+                    Assert.Equal(Utility.GetDateTime().ToString("dd MMMM yyyy"), marks["Date"]);
+                    // the logo placeholder, then the chart picture, each holding its image
+                    List<Size> pictures = body.Descendants<DocumentFormat.OpenXml.Drawing.Blip>()
+                        .Select(b => Image.FromStream(doc.MainDocumentPart.GetPartById(b.Embed).GetStream()).Size).ToList();
+                    Assert.Equal(new[] { logo.Size, new Size(80, 60) }, pictures);
+                    Assert.Equal("CaptionData", body.Elements<Word.Table>().Single().Elements<Word.TableRow>().First().InnerText);
+                    Assert.Contains("Overview", body.Elements<Word.Paragraph>().Select(p => p.InnerText));
+                    Assert.Contains("Tool facts", body.Elements<Word.Paragraph>().Select(p => p.InnerText));
+                }
             }
             finally { JobView.Close(panel); }
         }
