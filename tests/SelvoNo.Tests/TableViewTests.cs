@@ -201,11 +201,13 @@ namespace SelvoNo.Tests
         [Fact]
         public void An_exported_report_holds_the_company_report_name_user_date_logo_chart_and_table()
         {
+            // The job is made first: it logs in, which sets up the working folder and its database.
+            string job = JobView.MakeJob("Export job");
             Bitmap logo = new Bitmap(60, 24);
             using (Graphics g = Graphics.FromImage(logo)) g.Clear(System.Drawing.Color.Navy);
             Utility.CompanyInfo = new Company();
             Utility.CompanyInfo.SaveCompanyInfo("Acme Wireline", logo);
-            pnlJob panel = JobView.Open(JobView.MakeJob("Export job"));
+            pnlJob panel = JobView.Open(job);
             try
             {
                 ucReport report = ChooseChartAndTable(panel, new Bitmap(80, 60));
