@@ -297,15 +297,17 @@ namespace SelvoNo.Class
 
         public DataRow GetChartInfo(string Type, string Ind)
         {
-            return jobDB.GetChartInfo(Type, Ind, string.Join(",", DataColumns));
+            DataRow dr = jobDB.GetChartInfo(Type, Ind, string.Join(",", DataColumns));
+            if (dr != null) InUnits(dr.Table, Utility.MetricInfo.ConvertValue);
+            return dr;
         }
 
         /// <summary>
-        /// Column 0 is Ind, then the data columns in their stored order.
+        /// Column 0 is Ind, then the data columns in their stored order, in the display units.
         /// </summary>
         public bool LoadMainData()
         {
-            DataTable = jobDB.GetDataTable(string.Join(",", DataColumns));
+            DataTable = InUnits(jobDB.GetDataTable(string.Join(",", DataColumns)), Utility.MetricInfo.ConvertValue);
             if (DataTable == null) return false;
             ManualDepth = DataTable.Columns.Contains("Depth") && DataTable.Rows.Cast<DataRow>().Any(dr => dr["Depth"] == DBNull.Value);
             return true;
@@ -314,14 +316,28 @@ namespace SelvoNo.Class
         /// <summary>
         /// A failed read gives an empty table; TimeEn holds the date and time of the Time column.
         /// </summary>
-        private DataTable WithTimeText(DataTable dt, string TimeColumn, string TextColumn)
+        private DataTable WithTimeText(DataTable dt, string TimeColumn, string TextColumn, string Format = "yyyy/MM/dd HH:mm:ss")
         {
             if (dt == null) return new DataTable();
             if (!dt.Columns.Contains(TimeColumn)) return dt;
             dt.Columns.Add(TextColumn, typeof(string));
             foreach (DataRow dr in dt.Rows)
                 if (dr[TimeColumn] != DBNull.Value)
-                    dr[TextColumn] = Utility.UnixTimeStampToDateTime(Convert.ToDouble(dr[TimeColumn])).ToString("yyyy/MM/dd HH:mm:ss");
+                    dr[TextColumn] = Utility.UnixTimeStampToDateTime(Convert.ToDouble(dr[TimeColumn])).ToString(Format);
+            return dt;
+        }
+
+        /// <summary>
+        /// The measured columns of a table (depth, pressure, temperature, tension, speed) converted
+        /// in place: Metrics.ConvertValue gives the display units, Metrics.GetValue the stored ones.
+        /// </summary>
+        private static DataTable InUnits(DataTable dt, Func<string, double, double> Conversion)
+        {
+            if (dt == null) return null;
+            foreach (DataColumn col in dt.Columns)
+                if (Utility.MetricInfo.GetSymbol(col.ColumnName) != "")
+                    foreach (DataRow dr in dt.Rows)
+                        if (dr[col] != DBNull.Value) dr[col] = Conversion(col.ColumnName, Convert.ToDouble(dr[col]));
             return dt;
         }
 
@@ -337,7 +353,7 @@ namespace SelvoNo.Class
 
         public void LoadStep()
         {
-            StepTable = WithTimeText(jobDB.GetStepTable(), "StartTime", "StartTimeEn");
+            StepTable = WithTimeText(InUnits(jobDB.GetStepTable(), Utility.MetricInfo.ConvertValue), "StartTime", "StartTimeEn");
         }
 
         public void LoadRegion()
@@ -350,7 +366,7 @@ namespace SelvoNo.Class
         /// </summary>
         public void LoadManualDepth()
         {
-            DataTable dt = DataColumns.Contains("Depth") ? jobDB.GetDataTable("Time,Depth") : null;
+            DataTable dt = DataColumns.Contains("Depth") ? InUnits(jobDB.GetDataTable("Time,Depth"), Utility.MetricInfo.ConvertValue) : null;
             if (dt != null)
             {
                 foreach (DataRow dr in dt.Select("Depth IS NULL"))
@@ -372,7 +388,7 @@ namespace SelvoNo.Class
 
         public DataRow GetStep(int Ind)
         {
-            return FirstRow(jobDB.GetStepTable(new[] { Ind.ToString() }));
+            return FirstRow(InUnits(jobDB.GetStepTable(new[] { Ind.ToString() }), Utility.MetricInfo.ConvertValue));
         }
 
         public DataRow GetRegion(int Ind)
@@ -451,9 +467,12 @@ namespace SelvoNo.Class
             return isSuccess;
         }
 
+        /// <summary>
+        /// The depth is given in the display units.
+        /// </summary>
         public bool InsertStep(int? Ind, double StartTime, double EndTime, string Caption, double Depth, string Type)
         {
-            bool isSuccess = jobDB.InsertStep(Ind, StartTime, EndTime, Caption, Depth, Type);
+            bool isSuccess = jobDB.InsertStep(Ind, StartTime, EndTime, Caption, Utility.MetricInfo.GetValue("Depth", Depth), Type);
             if (isSuccess) LoadStep();
             return isSuccess;
         }
@@ -481,7 +500,7 @@ namespace SelvoNo.Class
 
         /// <summary>
         /// A depth entered by hand is kept in the Depth column of the data row nearest to the time;
-        /// a job without depths gets that column.
+        /// a job without depths gets that column. The depth is given in the display units.
         /// </summary>
         public bool SaveDepth(int? Ind, double Time, double Depth)
         {
@@ -496,7 +515,7 @@ namespace SelvoNo.Class
                 DataColumns = DataColumns.Concat(new[] { "Depth" }).ToArray();
                 jobDB.SetManualDepth(string.Join(",", DataColumns));
             }
-            return ChangeDepth(Ind.Value, Depth);
+            return ChangeDepth(Ind.Value, Utility.MetricInfo.GetValue("Depth", Depth));
         }
 
         public bool RemoveDepth(int Ind)
@@ -535,9 +554,12 @@ namespace SelvoNo.Class
             return jobDB.DeleteReportUser(ID);
         }
 
+        /// <summary>
+        /// The rows come in the display units and are stored in the stored ones.
+        /// </summary>
         public bool SaveTable(bool isUpdate, string ID, string Table, string Caption, DataTable dt)
         {
-            return jobDB.SaveTable(isUpdate, ID, Table, Caption, dt);
+            return jobDB.SaveTable(isUpdate, ID, Table, Caption, InUnits(dt, Utility.MetricInfo.GetValue));
         }
 
         public bool RemoveTableUser(string ID)
@@ -546,8 +568,9 @@ namespace SelvoNo.Class
         }
 
         /// <summary>
-        /// The rows of a saved table and the names of its shown columns. Stored values (columns
-        /// named with a trailing 0) are shown in the chosen units.
+        /// The rows of a saved table and the names of its shown columns, as the table view shows
+        /// them: measured values in the display units and times as text. The stored values keep
+        /// their column, named with a trailing 0.
         /// </summary>
         public DataTable GetTableData(string ID, ref string[] ColNames)
         {
@@ -577,10 +600,17 @@ namespace SelvoNo.Class
 
             foreach (string col in new[] { "Ind", "TableUserID" })
                 if (dt.Columns.Contains(col)) dt.Columns.Remove(col);
+            string format = dr["TableName"].ToString() == "Data" ? "yyyy/MM/dd HH:mm:ss.fff" : "yyyy/MM/dd HH:mm:ss";
             foreach (DataColumn col in dt.Columns.Cast<DataColumn>().ToArray())
-                if (col.ColumnName.EndsWith("0"))
-                    dt.Columns.Add(col.ColumnName.TrimEnd('0'), typeof(double),
-                        Utility.MetricInfo.GetExperission("[" + col.ColumnName + "]"));
+            {
+                string name = col.ColumnName.TrimEnd('0');
+                bool isTime = name.EndsWith("Time");
+                if (!isTime && Utility.MetricInfo.GetSymbol(name) == "") continue;
+                col.ColumnName = name + "0";
+                if (isTime) WithTimeText(dt, col.ColumnName, name, format);
+                else dt.Columns.Add(name, typeof(double), Utility.MetricInfo.GetExperission("[" + col.ColumnName + "]"));
+                dt.Columns[name].SetOrdinal(col.Ordinal);
+            }
             ColNames = dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName).Where(c => c.IndexOf('0') < 0).ToArray();
             return dt;
         }

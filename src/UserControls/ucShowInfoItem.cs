@@ -165,7 +165,7 @@ namespace SelvoNo.UserControls
         }
 
         /// <summary>
-        /// The stored value of a measured field in the display units, with its symbol.
+        /// The value of a measured field (already in the display units) with its symbol.
         /// </summary>
         private string ShownValue()
         {
@@ -173,7 +173,7 @@ namespace SelvoNo.UserControls
             string field = (Field ?? "").Replace(" ", "");
             string symbol = Utility.MetricInfo.GetSymbol(field);
             if (symbol == "" || !double.TryParse(Value, out value)) return Value;
-            return string.Format("{0} {1}", Math.Round(Utility.MetricInfo.ConvertValue(field, value), 3), symbol);
+            return string.Format("{0} {1}", Math.Round(value, 3), symbol);
         }
 
         private void item_Click(object sender, EventArgs e)

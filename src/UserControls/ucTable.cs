@@ -28,8 +28,8 @@ namespace SelvoNo.UserControls
         string TableName;
         string Caption;
         /// <summary>
-        /// The shown rows in stored units, one column per field of the user table, as Save writes
-        /// them.
+        /// The shown rows in the display units with the stored times, one column per field of the
+        /// user table, as Save hands them to VELLATRO.SaveTable.
         /// </summary>
         DataTable StoredTable;
         bool Busy = false;
@@ -122,14 +122,15 @@ namespace SelvoNo.UserControls
         }
 
         /// <summary>
-        /// A built-in table of the job, loaded on first use.
+        /// A built-in table of the job, loaded on first use. Data and Steps are read again each
+        /// time, so they follow a change of the display units.
         /// </summary>
         private DataTable GetJobTable(string ID)
         {
             switch (ID)
             {
                 case "Data":
-                    if (vellatro.DataTable == null && !vellatro.LoadMainData()) return null;
+                    if (!vellatro.LoadMainData()) return null;
                     return vellatro.DataTable;
                 case "Info":
                     if (vellatro.InfoTable == null) vellatro.LoadInfo();
@@ -138,7 +139,7 @@ namespace SelvoNo.UserControls
                     if (vellatro.TagTable == null) vellatro.LoadTag();
                     return vellatro.TagTable;
                 case "Steps":
-                    if (vellatro.StepTable == null) vellatro.LoadStep();
+                    vellatro.LoadStep();
                     return vellatro.StepTable;
                 case "Regions":
                     if (vellatro.RegionTable == null) vellatro.LoadRegion();
@@ -148,9 +149,9 @@ namespace SelvoNo.UserControls
         }
 
         /// <summary>
-        /// The fields of TableName taken from a job table or from a saved one. A saved table holds
-        /// its stored values in the columns named with a trailing 0 (GetTableData shows them in
-        /// the display units under the plain name), so those are read back.
+        /// The fields of TableName taken from a job table or from a saved one. A saved table shows
+        /// its times as text under the plain name (GetTableData) and keeps the stored times in the
+        /// columns named with a trailing 0, so those are read back.
         /// </summary>
         private DataTable ToStored(DataTable source)
         {
@@ -162,7 +163,7 @@ namespace SelvoNo.UserControls
             List<string> columns = new List<string>();
             foreach (string field in fields)
             {
-                string column = source.Columns.Contains(field + "0") ? field + "0" : field;
+                string column = TimeFields.Contains(field) && source.Columns.Contains(field + "0") ? field + "0" : field;
                 dt.Columns.Add(field, source.Columns.Contains(column) ? source.Columns[column].DataType : typeof(string));
                 columns.Add(column);
             }
@@ -182,8 +183,8 @@ namespace SelvoNo.UserControls
         }
 
         /// <summary>
-        /// The grid's rows: times as date and time, the data values in the display units with
-        /// their symbol in the header.
+        /// The grid's rows: times as date and time, the data values with the symbol of their display
+        /// unit in the header.
         /// </summary>
         private DataTable ToShown(DataTable stored)
         {
@@ -211,8 +212,6 @@ namespace SelvoNo.UserControls
                     if (value == DBNull.Value) continue;
                     if (TimeFields.Contains(columns[i].ColumnName))
                         row[i] = Utility.UnixTimeStampToDateTime(Convert.ToDouble(value)).ToString(timeFormat);
-                    else if (isData)
-                        row[i] = Utility.MetricInfo.ConvertValue(columns[i].ColumnName, Convert.ToDouble(value));
                     else
                         row[i] = value;
                 }

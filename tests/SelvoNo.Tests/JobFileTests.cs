@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using Newtonsoft.Json.Linq;
 using SelvoNo.Class;
 using Xunit;
 
@@ -194,22 +195,47 @@ namespace SelvoNo.Tests
         }
 
         [Fact]
-        public void A_depth_entered_by_hand_gives_the_job_a_depth_series()
+        public void Chart_values_and_a_depth_entered_by_hand_are_in_the_display_units_and_stored_in_the_stored_ones()
         {
             User user = TestEnvironment.LogIn("jobmaker");
             VELLATRO v = Open(CreateJob(user, withWireline: false), user);
-            Assert.DoesNotContain("Depth", v.DataColumns);
-            Assert.True(v.LoadMainData());
-            double t2 = (double)v.DataTable.Rows[2]["Time"];
+            Metrics stored = Utility.MetricInfo ?? new Metrics();
+            Utility.MetricInfo = TestEnvironment.DisplayUnits();
+            try
+            {
+                // As ucChart loads it: the gauge's first 1000 psi and 25 ° C in bar and ° F.
+                VELLATROChart chart = new VELLATROChart(ref v);
+                chart.GetJobTitle();
+                Assert.True(chart.LoadData());
+                chart.GetYAxisData();
+                JArray series = JArray.FromObject(chart.GetSeriesData());
+                Assert.Equal(1000 / 14.504, (double)series.Single(s => (string)s["name"] == "Pressure")["data"][0]["y"], 6);
+                Assert.Equal(77.0, (double)series.Single(s => (string)s["name"] == "Temperature")["data"][0]["y"], 6);
 
-            Assert.True(v.SaveDepth(null, t2, 250));
-            Assert.Contains("Depth", v.DataColumns);
-            Assert.True(v.ManualDepth);
-            DataRow depth = v.ManualDepthTable.Rows.Cast<DataRow>().Single();
-            Assert.Equal(250.0, Convert.ToDouble(depth["Depth"]));
+                Assert.DoesNotContain("Depth", v.DataColumns);
+                double t2 = (double)v.DataTable.Rows[2]["Time"];
+                Assert.True(v.SaveDepth(null, t2, 1250));
+                Assert.Contains("Depth", v.DataColumns);
+                Assert.True(v.ManualDepth);
+                DataRow depth = v.ManualDepthTable.Rows.Cast<DataRow>().Single();
+                Assert.Equal(1250.0, Convert.ToDouble(depth["Depth"]), 6);
+                chart.Clear();
+                chart.GetJobTitle();
+                Assert.True(chart.LoadData());
+                chart.GetYAxisData();
+                series = JArray.FromObject(chart.GetSeriesData());
+                Assert.Equal(new[] { t2 * 1000, 1250 }, series.Single(s => (string)s["name"] == "Depth")["data"].Single().ToObject<double[]>());
+                Assert.Equal(1250.0, Convert.ToDouble(v.GetData(null, t2)["Depth"]), 6);
 
-            Assert.True(v.RemoveDepth(Convert.ToInt32(depth["Ind"])));
-            Assert.Empty(v.ManualDepthTable.Rows);
+                // The job file keeps feet.
+                Utility.MetricInfo = stored;
+                Assert.True(v.LoadMainData());
+                Assert.Equal(1250 / 0.3048, Convert.ToDouble(v.GetData(null, t2)["Depth"]), 6);
+
+                Assert.True(v.RemoveDepth(Convert.ToInt32(depth["Ind"])));
+                Assert.Empty(v.ManualDepthTable.Rows);
+            }
+            finally { Utility.MetricInfo = stored; }
             v.Dispose(false);
         }
 

@@ -47,8 +47,11 @@ namespace SelvoNo.Tests
             pnlJob panel = JobView.Open(JobView.MakeJob("Units job"));
             try
             {
-                Utility.MetricInfo.Depth = new Metric { Title = "Meter" };
                 VELLATRO v = JobView.Field<VELLATRO>(panel, "_vellatro");
+                v.LoadMainData();
+                double feet = (double)v.DataTable.Rows[0]["Depth"];
+                // The units change while the job is open.
+                Utility.MetricInfo.Depth = new Metric { Title = "Meter" };
                 double start = JobView.DataTime(panel, 3);
                 v.InsertStep(null, start, start + 10, "Static", 250, "Static");
 
@@ -58,7 +61,7 @@ namespace SelvoNo.Tests
                 Assert.Equal(v.DataTable.Rows.Count, Grid(table).Rows.Count);
                 DataGridViewRow row = Grid(table).Rows[0];
                 Assert.Equal(Utility.UnixTimeStampToDateTime((double)first["Time"]).ToString("yyyy/MM/dd HH:mm:ss.fff"), row.Cells[0].Value);
-                Assert.Equal((double)first["Depth"] * 0.3048, (double)row.Cells[1].Value, 6);
+                Assert.Equal(feet * 0.3048, (double)row.Cells[1].Value, 6);
                 Assert.Equal((double)first["Pressure"], (double)row.Cells["Pressure (Psi)"].Value, 6);
 
                 table = Table(panel, "Info");
@@ -145,14 +148,14 @@ namespace SelvoNo.Tests
         }
 
         /// <summary>
-        /// A saved chart "Overview" with this picture and a saved table "Tool facts", both chosen in
-        /// a new report.
+        /// A saved chart "Overview" with this picture and a saved copy "Tool facts" of a job table,
+        /// both chosen in a new report.
         /// </summary>
-        private static ucReport ChooseChartAndTable(pnlJob panel, Image picture)
+        private static ucReport ChooseChartAndTable(pnlJob panel, Image picture, string tableName = "Info")
         {
             JobView.Field<VELLATRO>(panel, "_vellatro").SaveChart(false, Guid.NewGuid().ToString(), picture, "Overview", 0, 0, "", "");
             panel.LoadCharts();
-            ucTable table = Table(panel, "Info");
+            ucTable table = Table(panel, tableName);
             JobView.Field<Control>(table, "txtCaption").Text = "Tool facts";
             JobView.Click(table, "btnSave_Click", "btnSaveAs");
 
@@ -199,7 +202,7 @@ namespace SelvoNo.Tests
         }
 
         [Fact]
-        public void An_exported_report_holds_the_company_report_name_user_date_logo_chart_and_table()
+        public void An_exported_report_holds_the_company_report_name_user_date_logo_chart_and_a_table_as_its_view_shows_it()
         {
             // The job is made first: it logs in, which sets up the working folder and its database.
             string job = JobView.MakeJob("Export job");
@@ -207,10 +210,15 @@ namespace SelvoNo.Tests
             using (Graphics g = Graphics.FromImage(logo)) g.Clear(System.Drawing.Color.Navy);
             Utility.CompanyInfo = new Company();
             Utility.CompanyInfo.SaveCompanyInfo("Acme Wireline", logo);
+            Metrics units = Utility.MetricInfo;
+            Utility.MetricInfo = TestEnvironment.DisplayUnits();
             pnlJob panel = JobView.Open(job);
             try
             {
-                ucReport report = ChooseChartAndTable(panel, new Bitmap(80, 60));
+                double start = JobView.DataTime(panel, 3);
+                JobView.Field<VELLATRO>(panel, "_vellatro").InsertStep(null, start, start + 10, "Static", 250, "Static");
+                ucReport report = ChooseChartAndTable(panel, new Bitmap(80, 60), "Steps");
+                List<string> shown = Rows(JobView.Field<ucTable>(panel, "_table"));
                 JobView.Field<Control>(report, "txtCaption").Text = "Monthly";
                 // Opening the file with its associated program may fail here; its message is answered.
                 JobView.Answer(() => JobView.Click(report, "btnExport_Click", "btnExport"));
@@ -229,12 +237,22 @@ namespace SelvoNo.Tests
                     List<Size> pictures = body.Descendants<DocumentFormat.OpenXml.Drawing.Blip>()
                         .Select(b => Image.FromStream(doc.MainDocumentPart.GetPartById(b.Embed).GetStream()).Size).ToList();
                     Assert.Equal(new[] { logo.Size, new Size(80, 60) }, pictures);
-                    Assert.Equal("CaptionData", body.Elements<Word.Table>().Single().Elements<Word.TableRow>().First().InnerText);
+                    // The step as the table view shows it: times as text, the depth in metres.
+                    List<Word.TableRow> rows = body.Elements<Word.Table>().Single().Elements<Word.TableRow>().ToList();
+                    Assert.Equal("StartTimeEndTimeDepthmTypeCaption", rows[0].InnerText);
+                    List<string> cells = rows.Skip(1).Select(r => string.Join("|", r.Elements<Word.TableCell>().Select(c => c.InnerText))).ToList();
+                    Assert.Equal(new[] { Utility.UnixTimeStampToDateTime(start).ToString("yyyy/MM/dd HH:mm:ss") + "|"
+                        + Utility.UnixTimeStampToDateTime(start + 10).ToString("yyyy/MM/dd HH:mm:ss") + "|250|Static|Static" }, cells);
+                    Assert.Equal(shown, cells);
                     Assert.Contains("Overview", body.Elements<Word.Paragraph>().Select(p => p.InnerText));
                     Assert.Contains("Tool facts", body.Elements<Word.Paragraph>().Select(p => p.InnerText));
                 }
             }
-            finally { JobView.Close(panel); }
+            finally
+            {
+                Utility.MetricInfo = units;
+                JobView.Close(panel);
+            }
         }
     }
 }

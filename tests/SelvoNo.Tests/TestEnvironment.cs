@@ -64,6 +64,20 @@ namespace SelvoNo.Tests
         }
 
         /// <summary>
+        /// The display units as a user sets them in Settings: Meter, Bar, ° F, Kg, Meter/Min.
+        /// </summary>
+        public static Metrics DisplayUnits()
+        {
+            Metrics units = new Metrics();
+            units.Depth = new Metric { Title = "Meter" };
+            units.Pressure = new Metric { Title = "Bar" };
+            units.Temperature = new Metric { Title = "° F" };
+            units.Tension = new Metric { Title = "Kg" };
+            units.Speed = new Metric { Title = "Meter/Min" };
+            return units;
+        }
+
+        /// <summary>
         /// A winch-pilot log: one row a second from the start time.
         /// </summary>
         public static string WinchPilotFile(DateTime start, int rows)
