@@ -1403,6 +1403,8 @@ namespace SelvoNo.Class
             }
             
             Scan();
+            // The erased job is no longer the device's last job.
+            if (ok) LastJob = null;
         }
         /// <summary>
         /// Waits for IDLE the same way. A failed status read also ends the wait.

@@ -586,6 +586,7 @@ namespace SelvoNo.Forms
                     return;
                 }
                 _mqg.Erase();
+                Utility.ChangeVisibe(btnExportJob, _mqg.LastJob != null);
             }
 
             Busy = true;

@@ -61,7 +61,7 @@ namespace SelvoNo.Tests
         }
 
         [Fact]
-        public void A_job_is_started_watched_stopped_and_exported_from_the_panel()
+        public void A_job_is_started_watched_stopped_exported_and_erased_by_going_to_upgrade()
         {
             pnlConnection panel = OpenAndConnect();
             MQG mqg = Field<MQG>(panel, "_mqg");
@@ -106,6 +106,19 @@ namespace SelvoNo.Tests
                 Assert.Equal(new[] { "Export job successfully" }, shown);
                 foreach (string extension in new[] { ".cal", ".inf", ".cmp" })
                     Assert.True(File.Exists(Path.ChangeExtension(byButton, extension)));
+
+                // Go to Upgrade erases the finished job once the user agrees; after the upgrade the
+                // panel holds no last job and offers no export.
+                Assert.Equal(new[] { AppDictionary.pnlConnection.Message.AreUDeleteJob },
+                    Answer(() => Click(panel, "btnGoToBoot_Click", "btnGoToBoot")));
+                Assert.Null(mqg.LastJob);
+                Pump(() => Shown(panel, "pnlUpgrade"));
+                string firmware = TestEnvironment.NewPath(".CRP");
+                File.WriteAllBytes(firmware, new byte[512]);
+                AnswerFile(Field<OpenFileDialog>(panel, "dlgOpenFile"), firmware, () => Click(panel, "btnUpgrade_Click", "btnUpgrade"));
+                Pump(() => Shown(panel, "pnlSetting"));
+                Assert.False(Shown(panel, "btnExportJob"));
+                Assert.Null(mqg.LastJob);
             }
             finally
             {

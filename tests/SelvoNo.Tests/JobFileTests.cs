@@ -29,8 +29,12 @@ namespace SelvoNo.Tests
             return path;
         }
 
+        /// <summary>
+        /// Opens a job as pnlJob does, behind the menu that loads the user's units.
+        /// </summary>
         private static VELLATRO Open(string path, User user)
         {
+            if (Utility.MetricInfo == null) Utility.MetricInfo = new Metrics();
             VELLATRO v = new VELLATRO("Load", path);
             Assert.True(v.isValidJob, v.Message);
             v.SetUser(user.UserID, user.Name, user.UserName, user.Password);
