@@ -203,7 +203,7 @@ namespace SelvoNo.Tests
         {
             User user = TestEnvironment.LogIn("jobmaker");
             VELLATRO v = Open(CreateJob(user, withWireline: false), user);
-            Metrics stored = Utility.MetricInfo ?? new Metrics();
+            Metrics stored = Utility.MetricInfo;
             Utility.MetricInfo = TestEnvironment.DisplayUnits();
             try
             {
