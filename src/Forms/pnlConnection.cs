@@ -778,7 +778,7 @@ namespace SelvoNo.Forms
                     name = Columns[i],
                     color = Chart.getAxisColor(Columns[i]),
                     type = "line",
-                    data = new object[] { new { y = Columns[i] == "Pressure" ? Pressure : Columns[i] == "Temperature" ? Temperature : 0, } },
+                    data = new object[] { new { y = Utility.MetricInfo.ConvertValue(Columns[i], Columns[i] == "Pressure" ? Pressure : Columns[i] == "Temperature" ? Temperature : 0), } },
                     requestFields = new[] { "x", "y", "id" }
                 };
 
@@ -889,8 +889,8 @@ namespace SelvoNo.Forms
                 {
                     DataSource = new object[] 
                     {
-                        new { Data = "Pressure", x = Time *1000, y = Pressure },
-                        new { Data = "Temperature", x = Time *1000, y = Temperature }                        
+                        new { Data = "Pressure", x = Time *1000, y = Utility.MetricInfo.ConvertValue("Pressure", Pressure) },
+                        new { Data = "Temperature", x = Time *1000, y = Utility.MetricInfo.ConvertValue("Temperature", Temperature) }                        
                     }
                 };
 

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
 using SelvoNo.Class;
 using SelvoNo.Forms;
 using SelvoNo.UserControls;
@@ -77,7 +78,10 @@ namespace SelvoNo.Tests
                 Click(panel, "btnStartJob_Click", "btnStartJob");
                 Assert.True(Shown(panel, "btnStartJob"));
 
-                SetJob(panel, "0.5", "0.5", "3");
+                // the monitor shows bar and ° F; the delay keeps the gauge on one reading until
+                // its first sample
+                Utility.MetricInfo = TestEnvironment.DisplayUnits();
+                SetJob(panel, "3", "0.5", "3");
                 Click(panel, "btnStartJob_Click", "btnStartJob");
                 Assert.Equal(3, mqg.LastJob.Count);
                 Pump(() => Text(panel, "lblMsgState") == AppDictionary.pnlConnection.Message.PushStartTrigger);
@@ -85,6 +89,10 @@ namespace SelvoNo.Tests
                 // the monitor's first poll decodes live values and hands them to the page
                 Pump(() => Field<System.Threading.Timer>(panel, "tmr") != null && !Field<bool>(panel, "BusyPoint"));
                 Assert.Equal(0, Field<int>(panel, "NumFail"));
+                double time = 0, pressure = 0, temperature = 0;
+                string message = "";
+                Assert.True(mqg.ReadDeviceData(ref time, ref pressure, ref temperature, ref message));
+                JToken series = JObject.Parse(Field<string>(panel, "ChartParam"))["Series"];
                 Pump(() => Text(panel, "lblMsgState") == AppDictionary.pnlConnection.Message.FinishJob);
 
                 // stopping ends the job; the finished job is exported on its own, its save dialog answered
@@ -100,6 +108,9 @@ namespace SelvoNo.Tests
 
                 // the idle layout brings the settings back with the export button
                 Pump(() => Shown(panel, "pnlSetting") && Shown(panel, "btnExportJob") && !Shown(panel, "pnlMonitoring"));
+                // the monitor's first point was the gauge's reading in bar and ° F
+                Assert.Equal(Utility.MetricInfo.ConvertValue("Pressure", pressure), (double)series[0]["data"][0]["y"], 6);
+                Assert.Equal(Utility.MetricInfo.ConvertValue("Temperature", temperature), (double)series[1]["data"][0]["y"], 6);
                 string byButton = TestEnvironment.NewPath(".cmp");
                 shown = Answer(() => AnswerFile(Field<SaveFileDialog>(panel, "dlgSaveFile"), byButton,
                     () => Click(panel, "btnExportJob_Click", "btnExportJob")));
