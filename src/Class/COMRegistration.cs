@@ -29,15 +29,17 @@ namespace SelvoNo.Class
             IntPtr pAddressOfFunctionToCall = IntPtr.Zero;
             try
             {
-                pAddressOfFunctionToCall = GetProcAddress(pDll, "DllUnregisterServer");
+                pAddressOfFunctionToCall = GetProcAddress(pDll, "DllRegisterServer");
             }
             catch (Exception e)
             {
+                FreeLibrary(pDll);
                 return;
             }
 
             if (pAddressOfFunctionToCall == IntPtr.Zero)
             {
+                FreeLibrary(pDll);
                 return;
             }
 
@@ -45,6 +47,7 @@ namespace SelvoNo.Class
             uint result = dllFunctionAPI();
             if (result == 0)
             {
+                FreeLibrary(pDll);
                 return;
             }
 

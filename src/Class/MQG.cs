@@ -614,6 +614,9 @@ namespace SelvoNo.Class
                 return "";
             }
         }
+        private readonly object statusLock = new object();
+        private int polling = 0;
+
         /// <summary>
         /// Polls immediately, then every 600 ms. Calling it while a timer exists replaces the
         /// reference without disposing the old timer, so stop the timer first.
@@ -624,29 +627,52 @@ namespace SelvoNo.Class
             TimerCallback tcb = CheckStatusElapsed;
             tmr = new System.Threading.Timer(tcb, null, 0, dueTime);
         }
+        /// <summary>
+        /// Waits for a status read in progress, so the caller's device calls never run beside it.
+        /// </summary>
         public void StopCheckStatusTimer()
         {
-            if (tmr != null)
+            lock (statusLock)
             {
-                tmr.Dispose();
-                tmr = null;
+                if (tmr != null)
+                {
+                    tmr.Dispose();
+                    tmr = null;
+                }
             }
         }
 
         /// <summary>
         /// Runs on a thread-pool thread. The timer stops itself once CheckStatus decides the device
-        /// is gone. Global_Time is divided by 32 to report whole seconds.
+        /// is gone. Global_Time is divided by 32 to report whole seconds. A tick that comes while
+        /// the previous poll still runs is dropped, and one queued before the timer stopped reads
+        /// nothing.
         /// </summary>
         private void CheckStatusElapsed(Object state)
         {
-            string msg = CheckStatus();
-            
-            if (CheckedStatus != null)
-                CheckedStatus(this, new DeviceStateArgs(Connected, CurrentDeviceState, CurrentDeviceStateText, LastState == null ? 0 : LastState.Global_Time / MQG_TIMER_FREQUENCY) );
-
-            if (!Connected)
+            if (Interlocked.Exchange(ref polling, 1) == 1)
+                return;
+            try
             {
-                StopCheckStatusTimer();
+                string msg;
+                lock (statusLock)
+                {
+                    if (tmr == null)
+                        return;
+                    msg = CheckStatus();
+                }
+
+                if (CheckedStatus != null)
+                    CheckedStatus(this, new DeviceStateArgs(Connected, CurrentDeviceState, CurrentDeviceStateText, LastState == null ? 0 : LastState.Global_Time / MQG_TIMER_FREQUENCY) );
+
+                if (!Connected)
+                {
+                    StopCheckStatusTimer();
+                }
+            }
+            finally
+            {
+                polling = 0;
             }
         }
 
@@ -687,8 +713,10 @@ namespace SelvoNo.Class
                     
                     if (state.State == (int)DeviceState.MQG_STATE_STARTED)
                     {
-                        // Snapshot 3 is taken only after snapshot 2, so a job that skips the
-                        // WSTART poll never writes its start snapshots.
+                        // Snapshot 3 is taken only after snapshot 2. A job started here whose WSTART
+                        // poll was missed takes snapshot 2 now.
+                        if (InfoStart1 != null && InfoStart2 == null)
+                            InfoStart2 = ReadInfo();
                         if (InfoStart2 != null && InfoStart3 == null)
                         {
                             InfoStart3 = ReadInfo();
@@ -1011,7 +1039,13 @@ namespace SelvoNo.Class
                 // read from the device now.
                 if (infList.Count == 0)
                 {
-                    infList.Add(ReadInfo());
+                    byte[] info = ReadInfo();
+                    if (info == null)
+                    {
+                        StartCheckStatusTimer();
+                        return "Error in export job ...";
+                    }
+                    infList.Add(info);
                 }
                 Utility.WriteToBinaryFile(infFilePath, infList.SelectMany(byteArr => byteArr).ToArray());
 
@@ -1036,6 +1070,11 @@ namespace SelvoNo.Class
 
                     msg = "";
                     ok = IsValidateResult(ref msg);
+                    if (!ok)
+                    {
+                        StartCheckStatusTimer();
+                        return "Error in export job ...";
+                    }
                     if (len == 0)
                         break;
                     
@@ -1051,6 +1090,7 @@ namespace SelvoNo.Class
             }
             catch (Exception ex)
             {
+                StartCheckStatusTimer();
                 return ex.Message;
             }
         }
@@ -1309,7 +1349,7 @@ namespace SelvoNo.Class
 
             string msg = "";
             bool ok = IsValidateResult(ref msg);
-            if (!ok) 
+            if (!ok || state == null) 
                 return false;
 
             Time = state.Global_Time;
@@ -1327,6 +1367,7 @@ namespace SelvoNo.Class
             if (LastState == null)
             {
                 Msg = "Sensor is disconnected from EFQG";
+                Message = Msg;
                 return false;
             }
 
@@ -1375,8 +1416,9 @@ namespace SelvoNo.Class
             return ok ? boot : null;
         }
         /// <summary>
-        /// Polling must be stopped, because this method polls on its own. It waits until the device
-        /// reports IDLE or a status read fails, and then runs a scan.
+        /// Polling must be stopped, because this method polls on its own. Once the device takes the
+        /// erase, it waits until the device reports IDLE or FAILED or a status read fails, and then
+        /// runs a scan.
         /// </summary>
         public void Erase()
         {
@@ -1388,14 +1430,14 @@ namespace SelvoNo.Class
             bool ok = IsValidateResult(ref msg);
 
             Thread.Sleep(200);
-            while (true)
+            while (ok)
             {
                 device_status state = ReadDeviceStatus(false);
                 if (state == null)
                 {
                     break;
                 }
-                if (state.State == (int)DeviceState.MQG_STATE_IDLE)
+                if (state.State == (int)DeviceState.MQG_STATE_IDLE || state.State == (int)DeviceState.MQG_STATE_FAILED)
                 {
                     break;
                 }                
@@ -1407,21 +1449,24 @@ namespace SelvoNo.Class
             if (ok) LastJob = null;
         }
         /// <summary>
-        /// Waits for IDLE the same way. A failed status read also ends the wait.
+        /// Waits the same way once the device takes the scan. A failed status read also ends the
+        /// wait.
         /// </summary>
         private void Scan()
         {
             g_MQG_Scan();
+            string msg = "";
+            bool ok = IsValidateResult(ref msg);
             Thread.Sleep(200);
 
-            while (true)
+            while (ok)
             {
                 device_status state = ReadDeviceStatus(false);
                 if (state == null)
                 {
                     break;
                 }
-                if (state.State == (int)DeviceState.MQG_STATE_IDLE)
+                if (state.State == (int)DeviceState.MQG_STATE_IDLE || state.State == (int)DeviceState.MQG_STATE_FAILED)
                 {
                     break;
                 }
@@ -1505,10 +1550,11 @@ namespace SelvoNo.Class
             Erase();
 
             device_status state = ReadDeviceStatus(false);
-            if (state == null ) return false;
-
-            if (state.Error != 0 || state.Bad_Clusters > 10)
+            if (state == null || state.Error != 0 || state.Bad_Clusters > 10)
+            {
+                StartCheckStatusTimer();
                 return false;
+            }
 
             bool re = Start(specs);
             GetLastJob();

@@ -301,8 +301,10 @@ namespace SelvoNo.Forms
             if (this.btnConnectStatus.Lock)
                 this.btnConnectStatus.Lock = false;
 
-            // Pumping messages lets the visibility changes paint before the caller continues.
-            Application.DoEvents();
+            // Pumping messages lets the visibility changes paint before the caller continues. Only
+            // the UI thread pumps; the connect task and the timers call this too.
+            if (!_owner.InvokeRequired)
+                Application.DoEvents();
         }
 
 
@@ -375,10 +377,10 @@ namespace SelvoNo.Forms
                     ChangeMode("Disconnect");
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
-
+                Logger.GetLogger().WriteLog(ex, "Checked Status");
+                Utility.SetText(lblMessage, ex.Message);
             }
         }
 
@@ -389,8 +391,8 @@ namespace SelvoNo.Forms
         /// </summary>
         void SetDeviceInfo()
         {
-            lblDeviceName.Text = _mqg.DeviceName;
-            lblVersion.Text = _mqg.Version;
+            Utility.SetText(lblDeviceName, _mqg.DeviceName);
+            Utility.SetText(lblVersion, _mqg.Version);
         }
 
         /// <summary>
@@ -439,10 +441,13 @@ namespace SelvoNo.Forms
                 _mqg.Connect();
                 if (_mqg.IsConnected)
                 {
-                    panelConnect.Anchor = AnchorStyles.Top;
                     // Once connected, the status panel is pinned 21 px from the top to leave room
                     // for the panels below it.
-                    panelConnect.Location = new Point(panelConnect.Location.X,21);
+                    _owner.Invoke(new Action(() =>
+                    {
+                        panelConnect.Anchor = AnchorStyles.Top;
+                        panelConnect.Location = new Point(panelConnect.Location.X, 21);
+                    }));
                     if (_mqg.IsBootMode())
                     {
                         ChangeMode("Boot");
@@ -498,14 +503,20 @@ namespace SelvoNo.Forms
                     Utility.SetText(lblMessage, _mqg.Message);
                     ChangeMode("Disconnect");
                 }
-            });
+            }).ContinueWith(t =>
+            {
+                // A connect that throws is shown and ends as a failed connection.
+                Utility.SetText(lblMessage, t.Exception.InnerException.Message);
+                Disconnect();
+            }, TaskContinuationOptions.OnlyOnFaulted);
         }
 
         // When disconnected
         void Disconnect()
         {
             Utility.SetText(lblDeviceState, "Disonnecting ...");
-            Application.DoEvents();
+            if (!_owner.InvokeRequired)
+                Application.DoEvents();
             _mqg.Shutdown();
             this.btnConnectStatus.Connected = false;
             this.btnConnectStatus.Lock = false;
@@ -522,8 +533,8 @@ namespace SelvoNo.Forms
 
         private void btnUpgrade_Click(object sender, EventArgs e)
         {
-            // Tag "1" marks an upgrade in progress and blocks a second one. Only a "Finish" result
-            // sets it back to "0".
+            // Tag "1" marks an upgrade in progress and blocks a second one. Its result, "Finish" or
+            // another, sets it back to "0".
             if (btnUpgrade.Tag.ToString() == "1")
                 return;
 
@@ -545,6 +556,7 @@ namespace SelvoNo.Forms
                 else
                 {
                     lblMsgUpgrade.Text = s;
+                    btnUpgrade.Tag = "0";
                 }
             }
         }
@@ -808,13 +820,14 @@ namespace SelvoNo.Forms
             if (tmr != null)
                 return;
 
-            // The cast applies to Period before the multiply, so the fraction is dropped. A period
-            // of 2.7 s gives 2000 ms, and 0.5 s gives 0.
-            Interval = (int)_mqg.LastJob.Period * 1000;
-            // Any interval under one second, including the 0 from a 0.5 s period, becomes a
+            // A period of 2.7 s gives 2700 ms.
+            Interval = (int)(_mqg.LastJob.Period * 1000);
+            // Any interval under one second, including the 500 from a 0.5 s period, becomes a
             // five-second poll.
             Interval = Interval < 1000 ? 5000 : Interval;
 
+            // A new monitor starts with no failed samples counted.
+            NumFail = 0;
             TimerCallback tmrDelegate = new TimerCallback(AddPoint);
             // A due time of 0 makes the first AddPoint run at once. Later calls run on thread-pool
             // threads, so UI updates go through Utility.

@@ -40,6 +40,8 @@ namespace SelvoNo.Tests
             panel.swipe(true);
             Pump(() => panel.IsHandleCreated);
 
+            // the connect task leaves the controls to their own thread; Close turns the check off
+            Control.CheckForIllegalCrossThreadCalls = true;
             Call(Field<ucConnectStatus>(panel, "btnConnectStatus"), "ucConnectStatus_Click", null, EventArgs.Empty);
             Pump(() => Shown(panel, "pnlSetting") || Shown(panel, "pnlUpgrade"));
             Pump(() => !Field<ucConnectStatus>(panel, "btnConnectStatus").Lock);
@@ -52,6 +54,8 @@ namespace SelvoNo.Tests
             panel.lnkBack_Click();
             panel.swipe(false);
             owner.Close();
+            Control.CheckForIllegalCrossThreadCalls = false;
+            Utility.MetricInfo = new Metrics();
         }
 
         private static void SetJob(pnlConnection panel, string delay, string period, string count)
@@ -92,7 +96,10 @@ namespace SelvoNo.Tests
                 double time = 0, pressure = 0, temperature = 0;
                 string message = "";
                 Assert.True(mqg.ReadDeviceData(ref time, ref pressure, ref temperature, ref message));
-                JToken series = JObject.Parse(Field<string>(panel, "ChartParam"))["Series"];
+                JObject chart = JObject.Parse(Field<string>(panel, "ChartParam"));
+                Assert.Equal((panel.wbChart.Width - 40) + "px", (string)chart["width"]);
+                Assert.Equal((panel.wbChart.Height - 30) + "px", (string)chart["height"]);
+                JToken series = chart["Series"];
                 Pump(() => Text(panel, "lblMsgState") == AppDictionary.pnlConnection.Message.FinishJob);
 
                 // stopping ends the job; the finished job is exported on its own, its save dialog answered
@@ -154,6 +161,11 @@ namespace SelvoNo.Tests
 
                 Answer(() => Click(panel, "btnGoToBoot_Click", "btnGoToBoot"));
                 Pump(() => Shown(panel, "pnlUpgrade"));
+                // a refused firmware file leaves the upgrade open to another try
+                string empty = TestEnvironment.NewPath(".CRP");
+                File.WriteAllBytes(empty, new byte[0]);
+                AnswerFile(Field<OpenFileDialog>(panel, "dlgOpenFile"), empty, () => Click(panel, "btnUpgrade_Click", "btnUpgrade"));
+                Assert.Equal("Firmware file is empty", Text(panel, "lblMsgUpgrade"));
                 string file = TestEnvironment.NewPath(".CRP");
                 File.WriteAllBytes(file, new byte[512]);
                 AnswerFile(Field<OpenFileDialog>(panel, "dlgOpenFile"), file, () => Click(panel, "btnUpgrade_Click", "btnUpgrade"));

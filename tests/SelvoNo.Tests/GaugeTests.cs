@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
+using System.Threading.Tasks;
 using SelvoNo.Class;
 using SelvoNo.Class.Events;
 using Xunit;
@@ -58,6 +59,11 @@ namespace SelvoNo.Tests
 
             Assert.True(mqg.StartJob(new MQG.Job { Delay = 0.5, Period = 0.5, Count = 4 }));
             Assert.NotNull(DBUtility.getInstance().GetJobInfo(mqg.CurrentOperationKey));
+            // a second start while the job waits for its trigger is refused by the gauge's erase
+            // and returns at once, leaving the job running
+            Task<bool> again = Task.Run(() => mqg.StartJob(new MQG.Job { Delay = 0.5, Period = 0.5, Count = 4 }));
+            Assert.True(again.Wait(5000));
+            Assert.False(again.Result);
             Assert.True(WaitFor(() => { lock (states) return states.Contains(MQG.DeviceState.MQG_STATE_STOPPED); }, 20));
             lock (states)
             {
