@@ -138,11 +138,11 @@ namespace SelvoNo.Class
                 List<string> Cols = new List<string>() { "Depth", "CorrectedDepth", "Tension", "Speed", "Temperature", "Pressure", "Time" };
                 string[] data = vellatro.DataColumns;
 
-                // Removes one absent name per pass until the count matches the stored columns; if
-                // a stored column is not in this list the counts never match and the loop never
-                // ends.
+                // Removes one absent name per pass until the count matches the stored columns, or
+                // until a pass finds none (a stored name not in this list, or named twice).
                 while (true)
                 {
+                    int count = Cols.Count;
                     for (int i = 0; i < Cols.Count; i++)
                     {
                         if (!data.Contains(Cols[i]))
@@ -152,7 +152,7 @@ namespace SelvoNo.Class
                         }
                     }
 
-                    if (data.Length == Cols.Count)
+                    if (data.Length == Cols.Count || count == Cols.Count)
                         break;
                 }
 
@@ -184,7 +184,7 @@ namespace SelvoNo.Class
             List<object> d = new List<object>();
 
             // The colIndex argument is always overwritten here; the index comes from the stored
-            // column order, which matches Data only when that order equals Columns.
+            // column order, as Data keeps it.
             colIndex = Array.IndexOf(vellatro.DataColumns, serieName, 0);
 
             int i = 1;
@@ -223,10 +223,11 @@ namespace SelvoNo.Class
             int colIndex = -1;
             List<double> v = new List<double>();
 
-            // If there is no Time column colIndex stays -1 and the loop below throws.
-            for (int i = 0; i < Columns.Length; i++)
+            // Looks up Time in the stored column order, as Data keeps it. If there is no Time
+            // column colIndex stays -1 and the loop below throws.
+            for (int i = 0; i < vellatro.DataColumns.Length; i++)
             {
-                if (Columns[i] == field)
+                if (vellatro.DataColumns[i] == field)
                 {
                     colIndex = i;
                     break;
@@ -254,7 +255,7 @@ namespace SelvoNo.Class
             int colIndex = -1;
             List<double> v = new List<double>();
 
-            // Looks up Time in the stored column order, unlike GetXAxisData which uses Columns.
+            // Looks up Time in the stored column order, as GetXAxisData does.
             for (int i = 0; i < vellatro.DataColumns.Length; i++)
             {
                 if (vellatro.DataColumns[i] == field)

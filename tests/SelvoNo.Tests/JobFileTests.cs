@@ -143,12 +143,17 @@ namespace SelvoNo.Tests
             chart.GetDateInfo(ref start, ref interval);
             Assert.Equal(Utility.DateTimeToUnixTimeStamp(Start) + 0.5, start, 3);
             Assert.Equal(0.5, interval, 3);
+            Assert.Equal(start, chart.GetXAxisData()[0], 3);
 
             object[] axes = chart.GetYAxisData();
             object[] series = chart.GetSeriesData();
             Assert.Equal(v.DataColumns.Length - 1, axes.Length);
             Assert.Equal(v.DataColumns.Length - 1, series.Length);
             Assert.True(chart.HasDepthData);
+
+            // A column named twice in the job file
+            v.DataColumns = v.DataColumns.Concat(new[] { "Pressure" }).ToArray();
+            Assert.True(System.Threading.Tasks.Task.Run(() => chart.LoadData()).Wait(10000));
             v.Dispose(false);
         }
 
