@@ -16,7 +16,7 @@ namespace SelvoNo.Class
         {
             get { return String.Format("{0}{1}{2}", "", basePassDB, ""); }
         }
-        private static DBBase DB = null;
+        private DBBase DB = null;
         private string basePassDB = "<JOB_DB_PASSWORD>";
 
         public string UserID;
@@ -72,9 +72,8 @@ namespace SelvoNo.Class
                     if (!new FileInfo(PathDB).Directory.Exists)
                         Directory.CreateDirectory(new FileInfo(PathDB).Directory.FullName);
 
-                    FileStream oFileStream = new FileStream(PathDB, FileMode.OpenOrCreate);
-                    oFileStream.Write(Resources.JobDB, 0, Resources.JobDB.Length);
-                    oFileStream.Close();
+                    using (FileStream oFileStream = new FileStream(PathDB, FileMode.OpenOrCreate))
+                        oFileStream.Write(Resources.JobDB, 0, Resources.JobDB.Length);
                     DB.ChangePassword(basePassDB, PassDB);
                 }
                 DB.Dispose();
@@ -95,7 +94,10 @@ namespace SelvoNo.Class
 
                 Thread.Sleep(100);
                 //Set time
-                isSuccess = DB.RunQueryReturnBool("UPDATE Tags INNER JOIN Data ON Tags.Index = Data.Ind SET Tags.Time = Data.Time");
+                isSuccess = DB.RunQueryReturnBool("UPDATE Tags INNER JOIN Data ON Tags.[Index] = Data.Ind SET Tags.Time = Data.Time");
+                // With no tags the update changes no row, which is no failure.
+                if (!isSuccess && _vellatro.TagTable != null && _vellatro.TagTable.Rows.Count > 0)
+                    throw new Exception("Set Tag Time");
 
                 DB.Dispose();
                 Thread.Sleep(100);
@@ -484,10 +486,8 @@ namespace SelvoNo.Class
                 info = QueryBuilder.Job.InsertUser(UserID, Name, UserName, Password);
                 IsSuccess = DB.RunQueryReturnBool(info.Query, info.Params);
                 if (IsSuccess)
-                {
                     this.UserID = UserID;
-                    return;
-                }
+                return;
             }
             this.UserID = drCheck["ID"].ToString();
             info = QueryBuilder.Job.SetUserLog(this.UserID);

@@ -117,7 +117,10 @@ namespace SelvoNo.Tests
         {
             User user = TestEnvironment.LogIn("jobmaker");
             string message = "";
+            VELLATRO open = Open(CreateJob(user), user);
             Assert.True(VELLATRO.ValidJob(CreateJob(user), ref message));
+            Assert.True(open.LoadMainData());
+            open.Dispose(false);
 
             Assert.False(VELLATRO.ValidJob(TestEnvironment.NewPath(".job"), ref message));
             Assert.Equal("Not exists file", message);
