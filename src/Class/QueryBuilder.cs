@@ -291,16 +291,17 @@ namespace SelvoNo.Class
                 }
                 else
                 {
-                    // The update always rewrites the password from the given value, and Position
-                    // is not changed.
-                    Query.Query = "UPDATE [Users] SET [Name] = ?, [UserName] = ?, [Password] = ?, [Role] = ? WHERE ID = ?";
+                    // An empty password leaves the stored password unchanged.
+                    bool keepPassword = String.IsNullOrEmpty(Password);
+                    Query.Query = "UPDATE [Users] SET [Name] = ?, [Position] = ?, [UserName] = ?, " + (keepPassword ? "" : "[Password] = ?, ") + "[Role] = ? WHERE ID = ?";
                     Query.Params = new OleDbParameter[] { 
                                             new OleDbParameter("@Name", Name),
+                                            new OleDbParameter("@Position", Position),
                                             new OleDbParameter("@UserName", UserName.ToLower()),
-                                            new OleDbParameter("@Password", Utility.EncryptePass(Password)),
+                                            keepPassword ? null : new OleDbParameter("@Password", Utility.EncryptePass(Password)),
                                             new OleDbParameter("@Role", Role),
                                             new OleDbParameter("@ID", ID)
-                                        };
+                                        }.Where(p => p != null).ToArray();
                 }
                 return Query;
             }
@@ -714,7 +715,7 @@ namespace SelvoNo.Class
                 QueryInfo Query = new QueryInfo();
                 // The rows come back grouped by Field and then by Index. They are not ordered by
                 // Time like the per-user tag query.
-                Query.Query = "SELECT * FROM Tags WHERE Ind in ({0}) ORDER BY Field, Index";
+                Query.Query = "SELECT * FROM Tags WHERE Ind in ({0}) ORDER BY Field, [Index]";
                 Query.Query = string.Format(Query.Query, string.Join(",", Inds.Select(i => "?")));
                 Query.Params = Inds.Select(i => new OleDbParameter("Ind", IndValue(i))).ToArray();
                 return Query;
@@ -1085,12 +1086,12 @@ namespace SelvoNo.Class
 
             public static QueryInfo CleanTableUserContent(string ID, string TableUserContent)
             {
-                // Cuts the Duration text back to 8 characters. When characters 10 and 11 are "PM",
-                // the first 8 are kept, so "12:34:56 PM" becomes "12:34:56". Otherwise "00" plus
-                // characters 3 to 8 is used, so "12:34:56 AM" becomes "00:34:56".
+                // Cuts this table's longer Duration texts back to 8 characters. When characters 10
+                // and 11 are "PM", the first 8 are kept, so "12:34:56 PM" becomes "12:34:56".
+                // Otherwise "00" plus characters 3 to 8 is used, so "12:34:56 AM" becomes "00:34:56".
                 return new QueryInfo()
                 {
-                    Query = string.Format("UPDATE [{0}] SET [Duration] = IIf(Mid([Duration], 10, 2) = 'PM', Mid([Duration], 1, 8), '00'+Mid([Duration], 3, 6)) WHERE [TableUserID] = ? OR LEN([Duration]) > 8", TableUserContent),
+                    Query = string.Format("UPDATE [{0}] SET [Duration] = IIf(Mid([Duration], 10, 2) = 'PM', Mid([Duration], 1, 8), '00'+Mid([Duration], 3, 6)) WHERE [TableUserID] = ? AND LEN([Duration]) > 8", TableUserContent),
                     Params = new OleDbParameter[] { new OleDbParameter("ID", ID) }
                 };
             }

@@ -47,6 +47,10 @@ namespace SelvoNo.Tests
             Assert.Equal("Change your info successfully", DB.ChangeUserInfo(id, "Carol Q", "Lead", "pw1", "pw2"));
             Assert.Equal("Lead", Utility.UserInfo.Position);
             Assert.True(DB.Login("carol", "pw2"));
+
+            Assert.True(DB.SaveUser(id, "Carol Q", "Chief", "carol", "", "Admin"));
+            Assert.True(DB.Login("carol", "pw2"));
+            Assert.Equal("Chief", Utility.UserInfo.Position);
         }
 
         [Fact]

@@ -273,6 +273,13 @@ namespace SelvoNo.Tests
 
             Assert.True(v.RemoveTableUser("t1"));
             Assert.Empty(v.GetTables().Rows);
+
+            // A short duration is kept as typed.
+            DataTable steps = new DataTable();
+            foreach (string col in new[] { "StartTime", "Duration", "TableUserID" }) steps.Columns.Add(col);
+            steps.Rows.Add(1000, "01:20:00", "t2");
+            Assert.True(v.SaveTable(false, "t2", "Steps", "Holds", steps));
+            Assert.Equal("01:20:00", v.GetTableData("t2", ref names).Rows[0]["Duration"].ToString());
             v.Dispose(false);
         }
     }
