@@ -73,8 +73,9 @@ namespace SelvoNo.Class
 
                 int result = cmd.ExecuteNonQuery();
 
-                // Returns true only when at least one row was affected.
-                if (result > 0) return true;
+                // Returns true only when at least one row was affected, or for a statement that
+                // changes no rows (ALTER, e.g. the password change) once it has run.
+                if (result > 0 || Query.StartsWith("ALTER ", StringComparison.OrdinalIgnoreCase)) return true;
                 return false;
             }
             catch (Exception e)
@@ -187,12 +188,13 @@ namespace SelvoNo.Class
             for (int k = 0; k < dt.Rows.Count; ++k)
             {
                 // Writes every column but the last followed by a comma; the last ends the line.
+                // Values are written in the table's culture, so a number keeps its decimal point.
                 for (int j = 0; j < dt.Columns.Count - 1; ++j)
                 {
-                    sw.Write(dt.Rows[k][j].ToString());
+                    sw.Write(Convert.ToString(dt.Rows[k][j], dt.Locale));
                     sw.Write(",");
                 }
-                sw.WriteLine(dt.Rows[k][dt.Columns.Count - 1].ToString());
+                sw.WriteLine(Convert.ToString(dt.Rows[k][dt.Columns.Count - 1], dt.Locale));
             }
             sw.Close();
             // Starts Access through COM by its ProgID to run its text import.
@@ -209,9 +211,12 @@ namespace SelvoNo.Class
                 Logger.GetLogger().WriteLog(e, "Bulk Insert: " + TableName);
                 return false;
             }
-            objAccess.CloseCurrentDatabase();
-            // Saves all objects while quitting, so the import persists.
-            objAccess.Quit(AcQuitOption.acQuitSaveAll);
+            finally
+            {
+                objAccess.CloseCurrentDatabase();
+                // Saves all objects while quitting, so the import persists.
+                objAccess.Quit(AcQuitOption.acQuitSaveAll);
+            }
             objAccess = null;
             DateTime endTime = DateTime.Now;
             double elapsedSpan = endTime.Subtract(beginTime).TotalSeconds;

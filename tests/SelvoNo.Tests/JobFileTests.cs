@@ -76,6 +76,10 @@ namespace SelvoNo.Tests
             v.LoadInfo();
             Assert.Equal(v.InfoTable.Rows.Count, v.InfoTable.Select("InsertDate IS NULL").Length);
             v.Dispose(false);
+
+            DBBase db = new DBBase(path, "");
+            Assert.True(db.ChangePassword("", "pw"));
+            db.Dispose();
         }
 
         [Fact]
