@@ -10,7 +10,7 @@ namespace SelvoNo.Class
         private string logFile = "ES.log";
         private Logger() {
             CreateLogFile();
-            logWriter = new StreamWriter(logFile, true);
+            logWriter = new StreamWriter(logFile, true) { AutoFlush = true };
         }
 
         bool CreateLogFile()

@@ -170,7 +170,7 @@ namespace SelvoNo.Class
                 case "° c":
                     return Experssion;
                 case "° f":
-                    return string.Format("({0} * (9.0 / 5.0)) + 32.0", Experssion);
+                    return string.Format("(({0} * (9.0 / 5.0)) + 32.0)", Experssion);
                 case "lbs":
                     return Experssion;
                 case "kg":

@@ -1,3 +1,4 @@
+using System.Data;
 using System.Windows.Forms;
 using MetroFramework.Controls;
 using SelvoNo.Class;
@@ -26,6 +27,13 @@ namespace SelvoNo.Tests
 
             Assert.Equal(shown, metric.ConvertValue(stored), 6);
             Assert.Equal(stored, metric.GetValue(shown), 6);
+
+            // The formula form, inside a larger one
+            DataTable dt = new DataTable();
+            dt.Columns.Add("V0", typeof(double));
+            dt.Columns.Add("V", typeof(double), "0 - " + metric.ConvertValueExperssion("[V0]"));
+            dt.Rows.Add(stored);
+            Assert.Equal(-shown, (double)dt.Rows[0]["V"], 6);
         }
 
         [Fact]
