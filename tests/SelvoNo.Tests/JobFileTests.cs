@@ -76,6 +76,10 @@ namespace SelvoNo.Tests
             v.LoadInfo();
             Assert.Equal(v.InfoTable.Rows.Count, v.InfoTable.Select("InsertDate IS NULL").Length);
             v.Dispose(false);
+
+            DBBase db = new DBBase(path, "");
+            Assert.True(db.ChangePassword("", "pw"));
+            db.Dispose();
         }
 
         [Fact]
@@ -117,7 +121,10 @@ namespace SelvoNo.Tests
         {
             User user = TestEnvironment.LogIn("jobmaker");
             string message = "";
+            VELLATRO open = Open(CreateJob(user), user);
             Assert.True(VELLATRO.ValidJob(CreateJob(user), ref message));
+            Assert.True(open.LoadMainData());
+            open.Dispose(false);
 
             Assert.False(VELLATRO.ValidJob(TestEnvironment.NewPath(".job"), ref message));
             Assert.Equal("Not exists file", message);
@@ -143,12 +150,17 @@ namespace SelvoNo.Tests
             chart.GetDateInfo(ref start, ref interval);
             Assert.Equal(Utility.DateTimeToUnixTimeStamp(Start) + 0.5, start, 3);
             Assert.Equal(0.5, interval, 3);
+            Assert.Equal(start, chart.GetXAxisData()[0], 3);
 
             object[] axes = chart.GetYAxisData();
             object[] series = chart.GetSeriesData();
             Assert.Equal(v.DataColumns.Length - 1, axes.Length);
             Assert.Equal(v.DataColumns.Length - 1, series.Length);
             Assert.True(chart.HasDepthData);
+
+            // A column named twice in the job file
+            v.DataColumns = v.DataColumns.Concat(new[] { "Pressure" }).ToArray();
+            Assert.True(System.Threading.Tasks.Task.Run(() => chart.LoadData()).Wait(10000));
             v.Dispose(false);
         }
 
@@ -265,6 +277,13 @@ namespace SelvoNo.Tests
 
             Assert.True(v.RemoveTableUser("t1"));
             Assert.Empty(v.GetTables().Rows);
+
+            // A short duration is kept as typed.
+            DataTable steps = new DataTable();
+            foreach (string col in new[] { "StartTime", "Duration", "TableUserID" }) steps.Columns.Add(col);
+            steps.Rows.Add(1000, "01:20:00", "t2");
+            Assert.True(v.SaveTable(false, "t2", "Steps", "Holds", steps));
+            Assert.Equal("01:20:00", v.GetTableData("t2", ref names).Rows[0]["Duration"].ToString());
             v.Dispose(false);
         }
     }
