@@ -418,18 +418,12 @@ namespace SelvoNo.Class
 
         #region Close / Dispose
         /// <summary>
-        /// Closing a package opened for editing writes the changes back to the file. Errors while
-        /// saving are swallowed, so a failed save is not reported.
+        /// Closing a package opened for editing writes the changes back to the file. An error while
+        /// saving reaches the caller, so a failed save is not taken for a saved document.
         /// </summary>
         public void Dispose()
         {
-            try
-            {
-                wdDoc.Close();
-            }
-            catch (Exception)
-            {
-            }
+            wdDoc.Close();
         }
         #endregion
 
@@ -455,8 +449,9 @@ namespace SelvoNo.Class
         /// <summary>
         /// Replaces everything from the bookmark start up to, but not including, the matching
         /// BookmarkEnd in the same parent, then puts the picture there and drops the bookmark
-        /// start. If no BookmarkEnd shares that parent, every later sibling is removed. Any failure
-        /// is swallowed and the document is left as far as it got.
+        /// start. If no BookmarkEnd shares that parent, every later sibling is removed. The picture's
+        /// part is made before anything is removed, so a picture that cannot be made leaves the
+        /// bookmark as it was. Any failure is swallowed.
         /// </summary>
         public void SetBookmark(string BookmarkName, Image Image)
         {
@@ -464,6 +459,7 @@ namespace SelvoNo.Class
             {
                 var _bookmarkStart = bookmarkMap.Where(x => x.Key.ToLower() == BookmarkName.ToLower()).SingleOrDefault().Value;
                 var _r = _bookmarkStart.NextSibling();
+                ImagePart imagePart = AddImagePart(Image);
                 OpenXmlElement nextElement = null;
                 while (_r != null && !(_r is BookmarkEnd))
                 {
@@ -471,7 +467,6 @@ namespace SelvoNo.Class
                     _r.Remove();
                     _r = nextElement;
                 }
-                ImagePart imagePart = AddImagePart(Image);
                 AddImageToBody(mainPart.GetIdOfPart(imagePart), _bookmarkStart);
                 // This must run after AddImageToBody, because InsertAfter uses this element as its
                 // anchor. Afterwards the map still holds the detached start, so a second call for
@@ -495,7 +490,7 @@ namespace SelvoNo.Class
                     }));
             Run _r = new Run(
                 new RunProperties(
-                    new Bold(),
+                    new Bold() { Val = Bold },
                     new Color()
                     {
                         Val = !string.IsNullOrEmpty(Color) ? Color : "000000"
@@ -739,12 +734,14 @@ namespace SelvoNo.Class
         {
             // The tag is matched ignoring case, and the first matching content control's first
             // picture is used. The relationship id must name an ImagePart of the main part.
+            // With no such control there is no picture to replace.
             string rId = GetImageRelID(Name);
+            if (string.IsNullOrEmpty(rId)) return;
             ImagePart imagePart = (ImagePart)mainPart.GetPartById(rId);
-            // New bytes go into the existing part and its relationship is kept, so every picture
-            // that embeds this part shows the new image. The part's declared image type does not
-            // change.
-            BinaryWriter writer = new BinaryWriter(imagePart.GetStream());
+            // New bytes replace the existing part's whole content and its relationship is kept, so
+            // every picture that embeds this part shows the new image. The part's declared image
+            // type does not change.
+            BinaryWriter writer = new BinaryWriter(imagePart.GetStream(FileMode.Create));
             writer.Write(Utility.ToByte(Image));
             writer.Close();
         }

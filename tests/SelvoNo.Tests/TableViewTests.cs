@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using SelvoNo.Class;
@@ -215,6 +216,9 @@ namespace SelvoNo.Tests
             pnlJob panel = JobView.Open(job);
             try
             {
+                // The template's placeholder picture is larger than the logo.
+                using (WordprocessingDocument template = WordprocessingDocument.Open(Utility.ReportTemplate, true))
+                    template.MainDocumentPart.ImageParts.Single().FeedData(Utility.ToStream(new Bitmap(400, 300), System.Drawing.Imaging.ImageFormat.Jpeg));
                 double start = JobView.DataTime(panel, 3);
                 JobView.Field<VELLATRO>(panel, "_vellatro").InsertStep(null, start, start + 10, "Static", 250, "Static");
                 ucReport report = ChooseChartAndTable(panel, new Bitmap(80, 60), "Steps");
@@ -237,6 +241,9 @@ namespace SelvoNo.Tests
                     List<Size> pictures = body.Descendants<DocumentFormat.OpenXml.Drawing.Blip>()
                         .Select(b => Image.FromStream(doc.MainDocumentPart.GetPartById(b.Embed).GetStream()).Size).ToList();
                     Assert.Equal(new[] { logo.Size, new Size(80, 60) }, pictures);
+                    MemoryStream logoPart = new MemoryStream();
+                    doc.MainDocumentPart.GetPartById(body.Descendants<DocumentFormat.OpenXml.Drawing.Blip>().First().Embed).GetStream().CopyTo(logoPart);
+                    Assert.Equal(Utility.ToByte(Utility.CompanyInfo.Logo), logoPart.ToArray());
                     // The step as the table view shows it: times as text, the depth in metres.
                     List<Word.TableRow> rows = body.Elements<Word.Table>().Single().Elements<Word.TableRow>().ToList();
                     Assert.Equal("StartTimeEndTimeDepthmTypeCaption", rows[0].InnerText);
