@@ -96,7 +96,8 @@ namespace SelvoNo.UserControls
             else if (Type == "Table")
             { dt = vellatro.GetTables(); btnTables.BackColor = Color.FromArgb(210, 210, 210); }
             if (dt == null) return;
-            lstChartTable.Controls.Clear();
+            // The old items are disposed, which also takes them out of the list.
+            while (lstChartTable.Controls.Count > 0) lstChartTable.Controls[0].Dispose();
             foreach (DataRow dr in dt.Rows)
             {
                 AddItem(lstChartTable, dr["ID"].ToString(), Type, dr["Caption"].ToString(), true);
@@ -132,40 +133,47 @@ namespace SelvoNo.UserControls
                 string outFile = fileName.Replace("Template.", "Export.");
                 File.Copy(fileName, outFile, true);
                 WordUtility doc = new WordUtility(outFile);
-                if (Utility.CompanyInfo.Logo != null) doc.SetPicturePlaceHolder("Logo", Utility.CompanyInfo.Logo);
-                doc.SetBookmark("CompanyName", Utility.CompanyInfo.CompanyName);
-                doc.SetBookmark("ReportName", txtCaption.Text);
-                doc.SetBookmark("User", Utility.UserInfo.Name);
-                doc.SetBookmark("Date", Utility.GetDateTime().ToString("dd MMMM yyyy"));
-                foreach (Control cnt in lstSelected.Controls)
+                // The document is closed, and the file let go, even when an item fails.
+                try
                 {
-                    ucJobItem item = (ucJobItem)cnt;
-                    if (item.Type == "Chart")
+                    if (Utility.CompanyInfo.Logo != null) doc.SetPicturePlaceHolder("Logo", Utility.CompanyInfo.Logo);
+                    doc.SetBookmark("CompanyName", Utility.CompanyInfo.CompanyName);
+                    doc.SetBookmark("ReportName", txtCaption.Text);
+                    doc.SetBookmark("User", Utility.UserInfo.Name);
+                    doc.SetBookmark("Date", Utility.GetDateTime().ToString("dd MMMM yyyy"));
+                    foreach (Control cnt in lstSelected.Controls)
                     {
-                        DataRow dr = vellatro.GetChart(item.ItemID);
-                        // A chart whose Picture bytes cannot be read as an image is left out of
-                        // the document without a message.
-                        try
+                        ucJobItem item = (ucJobItem)cnt;
+                        if (item.Type == "Chart")
                         {
-                            MemoryStream ms = new MemoryStream((byte[])dr["Picture"]);
-                            Image img = Image.FromStream(ms);
-                            doc.AddImage(dr["Caption"].ToString(), img);
+                            DataRow dr = vellatro.GetChart(item.ItemID);
+                            // A chart whose Picture bytes cannot be read as an image is left out of
+                            // the document without a message.
+                            try
+                            {
+                                using (MemoryStream ms = new MemoryStream((byte[])dr["Picture"]))
+                                using (Image img = Image.FromStream(ms))
+                                    doc.AddImage(dr["Caption"].ToString(), img);
+                            }
+                            catch (Exception)
+                            { 
+                            }
                         }
-                        catch (Exception)
-                        { 
+                        else if (item.Type == "Table")
+                        {
+                            string[] ColNames = null;
+                            DataTable dt = vellatro.GetTableData(item.ItemID, ref ColNames);
+                            // A table that returns no data is left out, and the export continues with
+                            // the next item.
+                            if (dt == null) continue;
+                            doc.AddTable(item.Caption, ColNames, dt);
                         }
-                    }
-                    else if (item.Type == "Table")
-                    {
-                        string[] ColNames = null;
-                        DataTable dt = vellatro.GetTableData(item.ItemID, ref ColNames);
-                        // A table that returns no data is left out, and the export continues with
-                        // the next item.
-                        if (dt == null) continue;
-                        doc.AddTable(item.Caption, ColNames, dt);
                     }
                 }
-                doc.Dispose();
+                finally
+                {
+                    doc.Dispose();
+                }
                 Process.Start(outFile);
             }
             catch (Exception ex)
@@ -229,7 +237,8 @@ namespace SelvoNo.UserControls
             }
             else
                 ReportID = txtCaption.Tag.ToString();
-            if(!string.IsNullOrEmpty(ReportID)) btnSave.Visible = true;
+            // Only a stored report (its GUID ID, as in the constructor) can be overwritten with Save.
+            if(ReportID.Length > 20) btnSave.Visible = true;
             // Either button may have been the sender, so the waiting state is cleared on both.
             Utility.RemoveWaiting(btnSave);
             Utility.RemoveWaiting(btnSaveAs);
@@ -247,8 +256,8 @@ namespace SelvoNo.UserControls
             {
                 DataRow dr = vellatro.GetReport(ID);
                 // An unknown ID returns here and leaves the previous caption and selection in
-                // place.
-                if (dr == null) return;
+                // place, with the loading message hidden again.
+                if (dr == null) { lblMessage.Visible = false; return; }
                 ReportID = dr["ID"].ToString();
                 Caption = dr["Caption"].ToString();
                 _Info = dr["MoreInfo"].ToString();
@@ -265,7 +274,7 @@ namespace SelvoNo.UserControls
                 isNew = true;
             }
             txtCaption.Text = Caption;
-            lstSelected.Controls.Clear();
+            while (lstSelected.Controls.Count > 0) lstSelected.Controls[0].Dispose();
             Application.DoEvents();
             if (isNew)
             {
