@@ -149,9 +149,9 @@ namespace SelvoNo.UserControls
             btnManualDepth.Visible = false;
             pnlShowInfo.Visible = false;
 
-            // The container holds at most the one browser. The old one is removed before a fresh
-            // one replaces it on reload.
-            if (pnlContainer.Controls.Count == 1) pnlContainer.Controls.RemoveAt(0);
+            // The container holds at most the one browser. The old one is disposed, which also
+            // removes it, before a fresh one replaces it on reload.
+            if (pnlContainer.Controls.Count == 1) pnlContainer.Controls[0].Dispose();
             
             wbChart=null;
             wbChart = new WebBrowser();
@@ -164,17 +164,17 @@ namespace SelvoNo.UserControls
             // This must be set so the page can call back into SelectPoint and RunCaptureChart.
             wbChart.ObjectForScripting = new ScriptManager(this);
             // LoadChart runs off the UI thread. Its control updates go through the Utility helpers
-            // rather than setting properties directly.
+            // or Invoke rather than setting properties directly.
             Task.Factory.StartNew(LoadChart);
         }
 
         /// <summary>
         /// The timer fires once, 500 ms later, because the tick stops it. It rebuilds the browser
-        /// and data from scratch.
+        /// and data from scratch. A reload still waiting is stopped, so the last one alone runs.
         /// </summary>
         private void ReloadChart()
         {
-
+            if (tmrReload != null) tmrReload.Stop();
             tmrReload = new Timer();
             tmrReload.Interval = 500;
             tmrReload.Tick += TmrReload_Tick;
@@ -192,7 +192,7 @@ namespace SelvoNo.UserControls
 
         private void LoadChart()
         {
-            Task.Delay(1000);
+            Task.Delay(1000).Wait();
             if (!vellatroChart.LoadData()) { Utility.SetText(lblMessage, AppDictionary.pnlJob.Chart.Message.ErrorLoad); return; }
             var startTime = 0d;var endTime = 0d;
 
@@ -230,14 +230,17 @@ namespace SelvoNo.UserControls
             ChartParam = ChartParam.Replace("@ChartWidth", ChartWidth.ToString()).Replace("@ChartHeight", ChartHeight.ToString());
 
             Utility.InvokeScript(wbChart, "ShowChart", new[] { ChartParam });
-            Utility.ChangeVisibe(pnlButtons, true);
-            Utility.ChangeVisibe(btnManualDepth, true);
             
             // Each new browser starts with nothing drawn, so the list of shown items is reset to
-            // match before SetChart draws the saved ones.
-            lstSelectedShowInfoItem = new List<ShowInfoItem>();
-
-            SetChart(ChartID);
+            // match before SetChart draws the saved ones. The buttons and the menu use the list
+            // on the UI thread, so it is reset and filled there, and the buttons show after.
+            Invoke(new Action(() =>
+            {
+                lstSelectedShowInfoItem = new List<ShowInfoItem>();
+                SetChart(ChartID);
+            }));
+            Utility.ChangeVisibe(pnlButtons, true);
+            Utility.ChangeVisibe(btnManualDepth, true);
         }
         /// <summary>
         /// Show information of any item ( Info | Tag | Step | Region)
@@ -429,16 +432,15 @@ namespace SelvoNo.UserControls
         public void RunCaptureChart(string data)
         {
             dynamic point = Newtonsoft.Json.Linq.JObject.Parse(data);
-            // Page milliseconds are converted back to seconds, so 1500000 becomes 1500.
-            StartTime = (double)(point["Min"].Value / 1000);
-            EndTime = (double)(point["Max"].Value / 1000);
+            // Page milliseconds are converted back to seconds, so 1500 becomes 1.5.
+            StartTime = (double)(point["Min"].Value / 1000d);
+            EndTime = (double)(point["Max"].Value / 1000d);
             Legend = point["Legend"].Value;
             Caption = txtCaption.Text;
             Application.DoEvents();
-            var t = Task.Factory.StartNew(CaptureChart);
-            // This blocks the UI thread until the capture and the database save have both
-            // finished.
-            t.Wait();
+            // The capture reads the browser, so it runs here on the UI thread, which goes on only
+            // when the capture and the database save have both finished.
+            CaptureChart();
            
             if (Result)
             {
@@ -461,7 +463,7 @@ namespace SelvoNo.UserControls
         }
 
         /// <summary>
-        /// This runs on a worker thread started from RunCaptureChart.
+        /// This runs on the UI thread, called from RunCaptureChart.
         /// </summary>
         private void CaptureChart()
         {
@@ -521,8 +523,8 @@ namespace SelvoNo.UserControls
             {   
                 var dataRow =vellatroChart.vellatro.GetChart(ChartID);
                 // If the saved chart cannot be found, the method stops here and the loading
-                // message stays visible.
-                if (dataRow == null) return;
+                // message is hidden again.
+                if (dataRow == null) { Utility.ChangeVisibe(lblMessage, false); return; }
 
                 caption = dataRow["Caption"].ToString();
                 // Stored times are seconds. The page expects milliseconds.
@@ -534,6 +536,8 @@ namespace SelvoNo.UserControls
                 
             }
 
+            // The caption of the chart shown, as Delete names it.
+            Caption = caption;
             Utility.SetText(txtCaption, caption);
             Application.DoEvents();
             var ChartParam = JsonConvert.SerializeObject(new { Min = startTime, Max = endTime, Legend = legend });

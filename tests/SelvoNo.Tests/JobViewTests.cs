@@ -572,7 +572,10 @@ namespace SelvoNo.Tests
 
                 JobView.Field<Control>(chart, "txtCaption").Text = "Overview";
                 JobView.Click(chart, "btnSaveChart_Click", "btnSaveAsChart");
-                chart.RunCaptureChart("{\"Min\":1000,\"Max\":5000,\"Legend\":\"Pressure\"}");
+                // Cross-thread calls checked, as under a debugger: the capture is not left waiting for the UI thread.
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try { chart.RunCaptureChart("{\"Min\":1000,\"Max\":5000,\"Legend\":\"Pressure\"}"); }
+                finally { Control.CheckForIllegalCrossThreadCalls = false; }
                 Assert.Equal(new[] { "Main", "Overview" }, JobView.Captions(panel, "mnuCharts"));
                 string id = (string)JobView.Entries(panel, "mnuCharts")[1].Tag;
                 DataRow saved = v.GetChart(id);
