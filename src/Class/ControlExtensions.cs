@@ -15,9 +15,9 @@ namespace SelvoNo.Class
         public static Image DrawToImage(this Control control)
         {
             Rectangle bounds;
-            // The chart captures from a worker thread while the UI thread waits for it, so the
-            // place is read straight from the worker (Mono's X11 calls are locked for that). Only
-            // when cross-thread calls are checked is it read on the control's own thread.
+            // The chart captures on its UI thread. A caller on another thread reads the place
+            // straight from there (Mono's X11 calls are locked for that), or on the control's own
+            // thread when cross-thread calls are checked.
             if (control.InvokeRequired && Control.CheckForIllegalCrossThreadCalls)
                 bounds = (Rectangle)control.Invoke((Func<Rectangle>)(() => ScreenBounds(control)));
             else

@@ -162,6 +162,17 @@ namespace SelvoNo.Class
         }
 
         /// <summary>
+        /// A text goes between quotes, its quotes doubled, so a comma or line break in it stays in
+        /// its field. Any other value is written in the table's culture, so a number keeps its
+        /// decimal point.
+        /// </summary>
+        private static string TextField(object value, CultureInfo culture)
+        {
+            string text = value as string;
+            return text == null ? Convert.ToString(value, culture) : "\"" + text.Replace("\"", "\"\"") + "\"";
+        }
+
+        /// <summary>
         /// An empty or null table counts as success and touches neither the file nor Access.
         /// </summary>
         public bool TransferToAccess(DataTable dt, string TableName, string PathDB, string PassDB)
@@ -188,13 +199,12 @@ namespace SelvoNo.Class
             for (int k = 0; k < dt.Rows.Count; ++k)
             {
                 // Writes every column but the last followed by a comma; the last ends the line.
-                // Values are written in the table's culture, so a number keeps its decimal point.
                 for (int j = 0; j < dt.Columns.Count - 1; ++j)
                 {
-                    sw.Write(Convert.ToString(dt.Rows[k][j], dt.Locale));
+                    sw.Write(TextField(dt.Rows[k][j], dt.Locale));
                     sw.Write(",");
                 }
-                sw.WriteLine(Convert.ToString(dt.Rows[k][dt.Columns.Count - 1], dt.Locale));
+                sw.WriteLine(TextField(dt.Rows[k][dt.Columns.Count - 1], dt.Locale));
             }
             sw.Close();
             // Starts Access through COM by its ProgID to run its text import.

@@ -221,8 +221,7 @@ namespace SelvoNo.UserControls
         }
 
         /// <summary>
-        /// The rows to store under a user table id: the stored table plus TableUserID. The import
-        /// reads comma-separated text, so a text holding a comma or a quote is quoted.
+        /// The rows to store under a user table id: the stored table plus TableUserID.
         /// </summary>
         private DataTable ToUserTable(string ID)
         {
@@ -233,21 +232,12 @@ namespace SelvoNo.UserControls
                 DataRow row = dt.NewRow();
                 foreach (DataColumn col in StoredTable.Columns)
                 {
-                    object value = dr[col];
-                    if (value is string) value = CsvText((string)value);
-                    row[col.ColumnName] = value;
+                    row[col.ColumnName] = dr[col];
                 }
                 row["TableUserID"] = ID;
                 dt.Rows.Add(row);
             }
             return dt;
-        }
-
-        private static string CsvText(string text)
-        {
-            text = text.Replace("\r", " ").Replace("\n", " ");
-            if (text.IndexOf(',') < 0 && text.IndexOf('"') < 0) return text;
-            return "\"" + text.Replace("\"", "\"\"") + "\"";
         }
 
         private void btnSave_Click(object sender, EventArgs e)

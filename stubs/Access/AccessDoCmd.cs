@@ -2,7 +2,7 @@
 // import of a comma-separated text file into a table of the current database, as DBBase.TransferToAccess
 // uses it. The file: line 1 = field names (when HasFieldNames is true; else Field1, Field2, ... matched to
 // the table's columns by position), then one row per line, fields between commas, a field may be quoted
-// with "..." ("" inside), an empty field is Null. Every row is appended to the table (field names matched
+// with "..." ("" inside; a line break inside quotes stays in the field), an empty field is Null. Every row is appended to the table (field names matched
 // to columns ignoring case; the table's other columns get Null or their autonumber); each value is
 // converted to the column's declared type (en-US numbers; one that does not convert is left Null, as
 // Access does). A missing table is created from the fields, and a field the table lacks is added, as a
@@ -209,15 +209,26 @@ namespace SelvoNo.Stubs
             return "\"" + name.Replace("\"", "\"\"") + "\"";
         }
 
-        /// <summary>The lines of the file (UTF-8, or as its byte-order mark says) split into fields.</summary>
+        /// <summary>
+        /// The rows of the file (UTF-8, or as its byte-order mark says) split into fields. A row
+        /// ends at a line break outside quotes.
+        /// </summary>
         private static List<string[]> ReadDelimited(string path)
         {
             string text;
             using (StreamReader sr = new StreamReader(path, Encoding.UTF8, true))
                 text = sr.ReadToEnd();
+            List<string> lines = new List<string>();
+            bool quoted = false;
+            int start = 0;
+            for (int i = 0; i < text.Length; i++)
+            {
+                if (text[i] == '"') quoted = !quoted;
+                else if (text[i] == '\n' && !quoted) { lines.Add(text.Substring(start, i - start)); start = i + 1; }
+            }
+            lines.Add(text.Substring(start));
             List<string[]> r = new List<string[]>();
-            string[] lines = text.Split('\n');
-            int count = lines.Length;
+            int count = lines.Count;
             if (count > 0 && lines[count - 1].TrimEnd('\r').Length == 0)
                 count--;
             for (int i = 0; i < count; i++)

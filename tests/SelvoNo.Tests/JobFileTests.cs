@@ -46,8 +46,11 @@ namespace SelvoNo.Tests
         {
             User user = TestEnvironment.LogIn("jobmaker");
             string[] sensor = TestEnvironment.SensorFiles(10);
+            // a log whose name holds a comma
+            string log = Path.Combine(TestEnvironment.Folder, "log, run 2.mdb");
+            File.Copy(TestEnvironment.WinchPilotFile(Start, 20), log, true);
             VELLATRO v = new VELLATRO("Read", null);
-            Assert.True(v.ReadWinchPilotFile(TestEnvironment.WinchPilotFile(Start, 20)));
+            Assert.True(v.ReadWinchPilotFile(log));
             Assert.True(v.ReadEFQGFile(new[] { sensor[2], sensor[0], sensor[1] }));
             Assert.Equal(sensor[0], v.CalibrationFile);
             Assert.True(v.ReadData());
@@ -75,6 +78,7 @@ namespace SelvoNo.Tests
             Assert.Equal(10, v.DataTable.Rows.Count);
             v.LoadInfo();
             Assert.Equal(v.InfoTable.Rows.Count, v.InfoTable.Select("InsertDate IS NULL").Length);
+            Assert.Contains(v.InfoTable.Rows.Cast<DataRow>(), row => row["Data"].ToString().EndsWith("log, run 2.mdb"));
             v.Dispose(false);
 
             DBBase db = new DBBase(path, "");

@@ -120,14 +120,14 @@ namespace SelvoNo.Tests
             try
             {
                 VELLATRO v = JobView.Field<VELLATRO>(panel, "_vellatro");
-                v.InsertInfo(null, "Crew, shift B", "said \"hold\"");
+                v.InsertInfo(null, "Crew, shift B", "said \"hold\"\nthen go");
                 ucTable table = Table(panel, "Info");
                 List<string> rows = Rows(table);
                 JobView.Field<Control>(table, "txtCaption").Text = "Notes, copy";
                 JobView.Click(table, "btnSave_Click", "btnSaveAs");
 
                 Assert.Equal("Notes, copy", JobView.Captions(panel, "mnuTables").Last());
-                Assert.Contains("Crew, shift B|said \"hold\"", Rows(table));
+                Assert.Contains("Crew, shift B|said \"hold\"\nthen go", Rows(table));
                 Assert.Equal(rows, Rows(table));
             }
             finally { JobView.Close(panel); }
