@@ -92,8 +92,7 @@ namespace SelvoNo.Class
         }
 
         /// <summary>
-        /// The job file is opened exclusively and the connection is shared, so the check closes it
-        /// again.
+        /// The job file is opened exclusively, so the check closes it again.
         /// </summary>
         public static bool ValidJob(string JobPath, ref string Message)
         {
