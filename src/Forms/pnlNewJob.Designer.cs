@@ -68,7 +68,7 @@ namespace SelvoNo.Forms
             // 
             // tpNewDate
             // 
-            this.tpNewDate.CustomFormat = "hh:mm:ss - ddd MMM dd, yyyy";
+            this.tpNewDate.CustomFormat = "HH:mm:ss - ddd MMM dd, yyyy";
             this.tpNewDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.tpNewDate.Location = new System.Drawing.Point(497, 143);
             this.tpNewDate.Name = "tpNewDate";

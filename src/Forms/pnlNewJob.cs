@@ -111,6 +111,8 @@ namespace SelvoNo.Forms
                 // ReadFiles branches on this value, so it must be set before the thread starts.
                 command = "Winch";
 
+                // Set before the thread starts, so no click slips in before the read begins.
+                Busy = true;
                 Thread trd = new Thread(ReadFiles);
                 trd.Start();
             }
@@ -139,6 +141,7 @@ namespace SelvoNo.Forms
 
                 command = "EFQG";
 
+                Busy = true;
                 Thread trd = new Thread(ReadFiles);
                 trd.Start();
             }
@@ -250,6 +253,7 @@ namespace SelvoNo.Forms
 
             JobPath = dlgSaveFile.FileName;
 
+            Busy = true;
             Thread trd = new Thread(CreatJob);
             trd.Start();
         }
@@ -291,8 +295,6 @@ namespace SelvoNo.Forms
                     Utility.ChangeVisibe(lblNewDate, false);
                     Utility.ChangeVisibe(tpNewDate, false);
                 }
-
-                Busy = false;
 
                 if (!b)
                 {

@@ -226,16 +226,17 @@ namespace SelvoNo.Tests
         }
 
         /// <summary>
-        /// Save with the save dialog answered; returns the messages shown.
+        /// Save with the save dialog answered, doing whileSaving over and over until the save
+        /// ends; returns the messages shown.
         /// </summary>
-        public static List<string> SaveNewJob(pnlNewJob panel, string path)
+        public static List<string> SaveNewJob(pnlNewJob panel, string path, Action whileSaving = null)
         {
             Control button = Field<Control>(panel, "btnSave");
             return Answer(() => AnswerFile(Field<SaveFileDialog>(panel, "dlgSaveFile"), path, () =>
             {
                 Click(panel, "btnSave_Click", "btnSave");
                 Pump(() => !button.Enabled);
-                Pump(() => button.Enabled);
+                Pump(() => { if (!button.Enabled) whileSaving?.Invoke(); return button.Enabled; });
             }));
         }
 
@@ -261,7 +262,10 @@ namespace SelvoNo.Tests
 
                 JobView.Field<Control>(panel, "txtTitle").Text = "North field";
                 string path = TestEnvironment.NewPath(".job");
-                Assert.Equal(new[] { AppDictionary.pnlNewJob.Message.SavedJob }, JobView.SaveNewJob(panel, path));
+                // Reset is refused until the save has ended.
+                Assert.Equal(new[] { AppDictionary.pnlNewJob.Message.SavedJob },
+                    JobView.SaveNewJob(panel, path, () => JobView.Click(panel, "btnReset_Click", "btnReset")));
+                Assert.Equal("North field", JobView.Field<Control>(panel, "txtTitle").Text);
                 Assert.False(JobView.Field<Control>(panel, "tpNewDate").Visible);
                 VELLATRO job = new VELLATRO("Load", path);
                 Assert.Equal("North field", job.JobTitle);
@@ -289,12 +293,13 @@ namespace SelvoNo.Tests
                 DateTimePicker start = JobView.Field<DateTimePicker>(panel, "tpNewDate");
                 Assert.True(start.Visible);
 
-                start.Value = new DateTime(2024, 1, 2, 8, 0, 0);
+                start.Value = new DateTime(2024, 1, 2, 20, 0, 0);
+                Assert.StartsWith("20:00:00", start.Text);
                 string path = TestEnvironment.NewPath(".job");
                 JobView.SaveNewJob(panel, path);
                 VELLATRO job = new VELLATRO("Load", path);
                 job.LoadMainData();
-                Assert.Equal(new DateTime(2024, 1, 2, 8, 0, 0), Utility.UnixTimeStampToDateTime((double)job.DataTable.Rows[0]["Time"]));
+                Assert.Equal(new DateTime(2024, 1, 2, 20, 0, 0), Utility.UnixTimeStampToDateTime((double)job.DataTable.Rows[0]["Time"]));
                 job.Dispose(false);
             }
             finally
