@@ -155,7 +155,8 @@ namespace SelvoNo.Forms
 
         /// <summary>
         /// Runs on the worker thread. Command was set by the click handler before the start and
-        /// cannot change until the run completes, because Busy blocks any new save.
+        /// cannot change until the run completes, because Busy blocks any new save. The boxes are
+        /// read on the panel's own thread.
         /// </summary>
         private void bgwSave_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -163,7 +164,10 @@ namespace SelvoNo.Forms
 
             if (Command == "Company")
             {
-                affected = Utility.CompanyInfo.SaveCompanyInfo(CompanyName, Logo);
+                string name = null;
+                Image logo = null;
+                Invoke((MethodInvoker)delegate () { name = CompanyName; logo = Logo; });
+                affected = Utility.CompanyInfo.SaveCompanyInfo(name, logo);
                 if (affected)
                     MessageInBackGroundWorker = "Changes saved.";
                 else
@@ -172,8 +176,10 @@ namespace SelvoNo.Forms
 
             if (Command == "User")
             {
+                string name = null, position = null, oldPassword = null, password = null;
+                Invoke((MethodInvoker)delegate () { name = NameUser; position = Position; oldPassword = OldPassword; password = Password; });
                 // ChangeUserInfo returns the message text itself, not a success flag.
-                MessageInBackGroundWorker = DBUtility.getInstance().ChangeUserInfo(Utility.UserInfo.UserID, NameUser, Position, OldPassword, Password);
+                MessageInBackGroundWorker = DBUtility.getInstance().ChangeUserInfo(Utility.UserInfo.UserID, name, position, oldPassword, password);
             }
 
             if (Command == "Metric")
@@ -191,12 +197,14 @@ namespace SelvoNo.Forms
         }
 
         /// <summary>
-        /// Command tells which section's button and message label get the result. Busy is cleared
-        /// first, so any section may save again.
+        /// Command tells which section's button and message label get the result, or the error a
+        /// failed run threw. Busy is cleared first, so any section may save again.
         /// </summary>
         private void bgwSave_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             Busy = false;
+            if (e.Error != null)
+                MessageInBackGroundWorker = e.Error.Message;
             if (Command == "Company")
             {
                 Utility.RemoveWaiting(btnSaveCompanyInfo);

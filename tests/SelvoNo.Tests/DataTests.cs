@@ -1,8 +1,11 @@
 using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Windows.Forms;
 using SelvoNo.Class;
+using SelvoNo.Forms;
 using Xunit;
+using static SelvoNo.Tests.JobView;
 
 namespace SelvoNo.Tests
 {
@@ -66,6 +69,35 @@ namespace SelvoNo.Tests
             Assert.Equal(30.48, metrics.ConvertValue("CorrectedDepth", 100), 6);
             Assert.Equal(0, metrics.ConvertValue("Unknown", 100));
             Assert.True(metrics.Set("Foot", "Psi", "° C", "Lbs", "Foot/Sec"));
+
+            // The settings panel saves the company and the user with cross-thread calls checked.
+            TestEnvironment.LogIn("settings");
+            Utility.CompanyInfo = new Company();
+            if (Utility.MetricInfo == null) Utility.MetricInfo = metrics;
+            Form owner = new Form();
+            owner.Show();
+            pnlSetting panel = new pnlSetting(owner);
+            panel.swipe(true);
+            Pump(() => Field<Control>(panel, "txtCompanyName").IsHandleCreated);
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                Field<Control>(panel, "txtCompanyName").Text = " Acme Logging ";
+                Click(panel, "btnSaveCompanyInfo_Click", "btnSaveCompanyInfo");
+                Pump(() => !Field<bool>(panel, "Busy"));
+                Assert.Equal("Changes saved.", Field<Control>(panel, "lblMsgCompany").Text);
+                Assert.Equal("Acme Logging", new Company().CompanyName);
+                Field<Control>(panel, "txtOldPassword").Text = "secret";
+                Field<Control>(panel, "txtPassword").Text = "secret ";
+                Click(panel, "btnSaveUserInfo_Click", "btnSaveUserInfo");
+                Pump(() => !Field<bool>(panel, "Busy"));
+                Assert.Equal("Change your info successfully", Field<Control>(panel, "lblMsgUser").Text);
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+                owner.Dispose();
+            }
         }
 
         [Fact]
