@@ -74,6 +74,8 @@ namespace SelvoNo.Forms
 
         public void ReloadJob()
         {
+            // A reload asked for again before the last one ran takes its place.
+            if (tmrReload != null) tmrReload.Stop();
             // Create the timer
             tmrReload = new System.Windows.Forms.Timer();
             // Wire-up the event handler
@@ -91,8 +93,19 @@ namespace SelvoNo.Forms
             tmrReload.Stop();
             tmrReload = null;
 
-            // Reload the job
+            // Reload the job. The views keep the job they were made with, so they are dropped and
+            // made again from the reloaded one when their menu entry is chosen.
+            _vellatro.Dispose(false);
             _vellatro = new Class.VELLATRO("Load", JobPath);
+            // As at load, the menus list what belongs to the logged-in user.
+            if (_vellatro.isValidJob)
+                _vellatro.SetUser(Utility.UserInfo.UserID, Utility.UserInfo.Name, Utility.UserInfo.UserName, Utility.UserInfo.Password);
+            foreach (Control view in new Control[] { _chart, _table, _report })
+                if (view != null) view.Dispose();
+            _chart = null;
+            _table = null;
+            _report = null;
+            FillJobMenu();
         }
 
         public void lnkBack_Click()

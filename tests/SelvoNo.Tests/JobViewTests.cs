@@ -332,6 +332,14 @@ namespace SelvoNo.Tests
                 // The chosen entry is the highlighted one.
                 Control entry = JobView.Entries(panel, "mnuTables").Single(c => c.Font.Bold);
                 Assert.Equal("Info", entry.Tag);
+
+                // A reload shows what was saved to the file since, in the menus and in the views.
+                JobView.Field<VELLATRO>(panel, "_vellatro").SaveReport(false, "r1", "Daily", "");
+                panel.ReloadJob();
+                JobView.Pump(() => JobView.Field<object>(panel, "tmrReload") == null);
+                Assert.Equal(new[] { "New Report", "Daily" }, JobView.Captions(panel, "mnuReports"));
+                JobView.ClickMenu(panel, "mnuTables", "Info");
+                Assert.Same(JobView.Field<VELLATRO>(panel, "_vellatro"), JobView.Field<VELLATRO>(JobView.Field<ucTable>(panel, "_table"), "vellatro"));
             }
             finally { JobView.Close(panel); }
         }
