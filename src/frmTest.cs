@@ -23,6 +23,8 @@ namespace SelvoNo
         private MetroButton metroButton2;
         private System.Windows.Forms.OpenFileDialog openFileDialog1;
         private System.ComponentModel.IContainer components = null;
+        // The records the Info Test read last.
+        private List<object> _List = new List<object>();
 
         public frmTest()
         {
@@ -31,6 +33,8 @@ namespace SelvoNo
 
         private void metroButton1_Click(object sender, EventArgs e)
         {
+            Class.WordUtility word = null;
+            Image x = null;
             try
             {
                 string tmpPath = System.Environment.CurrentDirectory + @"\Report.docx";
@@ -38,14 +42,16 @@ namespace SelvoNo
                 // output from an earlier run is replaced.
                 string _FilePath = tmpPath.Replace("Report.", "ReportText.");
                 File.Copy(tmpPath, _FilePath, true);
-                Class.WordUtility word = new Class.WordUtility(_FilePath);
-                Image x = Image.FromFile(@"D:\Sample Company\DESIGN\Tick.jpg");
+                word = new Class.WordUtility(_FilePath);
+                x = Image.FromFile(@"D:\Sample Company\DESIGN\Tick.jpg");
                 word.SetPicturePlaceHolder("Logo", x);
                 word.SetBookmark("FirstName", "Mr. John");
                 word.SetBookmark("lastname", "Doe");
                 word.SetBookmark("test", "Doe");
                 word.SetBookmark("FullName", "John Doe");
                 word.AddImage("", x);
+                // The pictures' bytes are in the document once added.
+                x.Dispose();
                 x = Image.FromFile(@"D:\Sample Company\DESIGN\vellatro.png");
                 word.AddImage("", x);
                 word.AddLink("http://google.com", "Google");
@@ -85,6 +91,11 @@ namespace SelvoNo
                 // message shown.
                 MessageBox.Show(ex.Message);
             }
+            finally
+            {
+                if (x != null) x.Dispose();
+                if (word != null) word.Dispose();
+            }
         }
 
         private void metroButton2_Click(object sender, EventArgs e)
@@ -101,7 +112,7 @@ namespace SelvoNo
         {
             try
             {
-                List<object> _List = new List<object>();
+                _List = new List<object>();
                 using (Stream _openingStream = File.Open(PathFile, FileMode.Open))
                 {
                     BinaryReader parser = new BinaryReader(_openingStream);
@@ -115,6 +126,8 @@ namespace SelvoNo
                         // matches the file.
                         int Length = Marshal.SizeOf(typeof(Class.MQG.device_status));
                         byte[] Chunk = parser.ReadBytes(Length);
+                        // A file cut inside a record leaves a short buffer, which is not read as one.
+                        if (Chunk.Length < Length) throw new EndOfStreamException();
                         // The buffer is pinned so its address stays fixed while PtrToStructure
                         // copies from it. It is freed once the struct has been copied out.
                         GCHandle h1 = GCHandle.Alloc(Chunk, GCHandleType.Pinned);
@@ -122,11 +135,13 @@ namespace SelvoNo
                         h1.Free();
                         Length = Marshal.SizeOf(typeof(Class.MQG.device_info));
                         Chunk = parser.ReadBytes(Length);
+                        if (Chunk.Length < Length) throw new EndOfStreamException();
                         h1 = GCHandle.Alloc(Chunk, GCHandleType.Pinned);
                         Class.MQG.device_info s2 = (Class.MQG.device_info)Marshal.PtrToStructure(h1.AddrOfPinnedObject(), typeof(Class.MQG.device_info));
                         h1.Free();
                         Length = Marshal.SizeOf(typeof(Class.MQG.operation_info));
                         Chunk = parser.ReadBytes(Length);
+                        if (Chunk.Length < Length) throw new EndOfStreamException();
                         h1 = GCHandle.Alloc(Chunk, GCHandleType.Pinned);
                         Class.MQG.operation_info s3 = (Class.MQG.operation_info)Marshal.PtrToStructure(h1.AddrOfPinnedObject(), typeof(Class.MQG.operation_info));
                         h1.Free();
@@ -135,8 +150,9 @@ namespace SelvoNo
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 

@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using SelvoNo.Class;
 using SelvoNo.Class.Events;
 using Xunit;
+using static SelvoNo.Tests.JobView;
 
 namespace SelvoNo.Tests
 {
@@ -81,6 +84,17 @@ namespace SelvoNo.Tests
             Assert.Equal(4 * 12, new FileInfo(name + ".cmp").Length);
             Assert.NotEqual("Export job successfully", mqg.Export(Path.Combine(TestEnvironment.Folder, "noextension")));
             Assert.True(mqg.Shutdown());
+
+            // The Info Test form reads the snapshots and names the fault of a file cut short.
+            frmTest infoTest = new frmTest();
+            infoTest.Show();
+            string cut = TestEnvironment.NewPath(".inf");
+            File.WriteAllBytes(cut, File.ReadAllBytes(name + ".inf").Take(160).ToArray());
+            Func<string, List<string>> read = inf => Answer(() => AnswerFile(Field<OpenFileDialog>(infoTest, "openFileDialog1"), inf,
+                () => Click(infoTest, "metroButton2_Click", "metroButton2")));
+            Assert.Empty(read(name + ".inf"));
+            Assert.Single(read(cut));
+            infoTest.Dispose();
         }
 
         [Fact]
