@@ -97,12 +97,13 @@ namespace SelvoNo
         (string wmiClass, string wmiProperty, string wmiMustBeTrue)
         {
             string result = "";
-            System.Management.ManagementClass mc =
-                new System.Management.ManagementClass(wmiClass);
-            System.Management.ManagementObjectCollection moc = mc.GetInstances();
+            using (System.Management.ManagementClass mc =
+                new System.Management.ManagementClass(wmiClass))
+            using (System.Management.ManagementObjectCollection moc = mc.GetInstances())
             // Only the first instance whose flag property reads "True" is used. If reading the
             // value throws, the loop moves on to the next instance.
             foreach (System.Management.ManagementObject mo in moc)
+            using (mo)
             {
                 if (mo[wmiMustBeTrue].ToString() == "True")
                 {
@@ -126,12 +127,13 @@ namespace SelvoNo
         private static string identifier(string wmiClass, string wmiProperty)
         {
             string result = "";
-            System.Management.ManagementClass mc =
-                new System.Management.ManagementClass(wmiClass);
-            System.Management.ManagementObjectCollection moc = mc.GetInstances();
+            using (System.Management.ManagementClass mc =
+                new System.Management.ManagementClass(wmiClass))
+            using (System.Management.ManagementObjectCollection moc = mc.GetInstances())
             // Only the first instance is used. A null property gives "", and a throwing read moves
             // on to the next instance.
             foreach (System.Management.ManagementObject mo in moc)
+            using (mo)
             {
                 //Only get the first one
                 if (result == "")
