@@ -73,9 +73,9 @@ namespace SelvoNo.Class
 
                 int result = cmd.ExecuteNonQuery();
 
-                // Returns true only when at least one row was affected, or for a statement that
-                // changes no rows (ALTER, e.g. the password change) once it has run.
-                if (result > 0 || Query.StartsWith("ALTER ", StringComparison.OrdinalIgnoreCase)) return true;
+                // Returns true when at least one row was affected, or when the statement counts no
+                // rows (-1, e.g. the password change) and has run.
+                if (result > 0 || result == -1) return true;
                 return false;
             }
             catch (Exception e)

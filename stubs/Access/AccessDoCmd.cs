@@ -2,10 +2,10 @@
 // import of a comma-separated text file into a table of the current database, as DBBase.TransferToAccess
 // uses it. The file: line 1 = field names (when HasFieldNames is true; else Field1, Field2, ... matched to
 // the table's columns by position), then one row per line, fields between commas, a field may be quoted
-// with "..." ("" inside; a line break inside quotes stays in the field), an empty field is Null. Every row is appended to the table (field names matched
-// to columns ignoring case; the table's other columns get Null or their autonumber); each value is
-// converted to the column's declared type (en-US numbers; one that does not convert is left Null, as
-// Access does). A missing table is created from the fields, and a field the table lacks is added, as a
+// with "..." ("" inside; a line break inside quotes stays in the field), an empty field is Null. Every
+// row is appended to the table (field names matched to columns ignoring case; the table's other columns
+// get Null or their autonumber); each value is converted to the column's declared type (en-US numbers;
+// one that does not convert is left Null, as Access does). A missing table is created from the fields, and a field the table lacks is added, as a
 // DOUBLE column when every value in it is a number, else TEXT COLLATE NOCASE. All in one transaction.
 using System;
 using System.Collections.Generic;

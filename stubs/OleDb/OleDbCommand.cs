@@ -60,17 +60,20 @@ namespace System.Data.OleDb
         public int CommandTimeout { get; set; } = 30;
         public OleDbParameterCollection Parameters { get { return parameters; } }
 
-        /// <summary>The number of rows inserted, updated or deleted; 0 for other statements.</summary>
+        /// <summary>
+        /// The number of rows inserted, updated or deleted; -1 for the ALTER statements, which
+        /// count no rows, as OleDb answers for statements other than INSERT, UPDATE and DELETE.
+        /// </summary>
         public int ExecuteNonQuery()
         {
             JetSql.Plan plan = Prepare();
             switch (plan.Kind)
             {
                 case JetSql.PlanKind.NoOp:
-                    return 0;
+                    return -1;
                 case JetSql.PlanKind.AddColumns:
                     RunAddColumns(plan);
-                    return 0;
+                    return -1;
                 default:
                     using (SqliteCommand c = CreateSqliteCommand(plan))
                     {
